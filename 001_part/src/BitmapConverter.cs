@@ -1,0 +1,183 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Text;
+
+internal sealed class BitmapConverter
+{
+    private double width = 300.0;
+
+    public BitmapConverter()
+    {
+    }
+
+    public void SetWidth(double value)
+    {
+        this.width = value;
+    }
+
+    public string ConvertFile(string path)
+    {
+        bool flag = !File.Exists(path);
+        string result;
+        if (flag)
+        {
+            result = null;
+        }
+        else
+        {
+            MonoBitmap mono = this.LoadMonoBitmap(path);
+            result = this.EncodeRaster(mono);
+        }
+        return result;
+    }
+
+    public string ConvertImage(Image image)
+    {
+        bool flag = image == null;
+        string result;
+        if (flag)
+        {
+            result = null;
+        }
+        else
+        {
+            MonoBitmap mono = this.ToMonoBitmap(image);
+            result = this.EncodeRaster(mono);
+        }
+        return result;
+    }
+
+    public string EncodeRaster(MonoBitmap mono)
+    {
+        string text = string.Empty;
+        BitArray blackPoints = mono.bbg();
+        byte[] bytes = BitConverter.GetBytes(mono.bbh());
+        int offset = 0;
+        MemoryStream memoryStream = new MemoryStream();
+        BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+        binaryWriter.Write('\u001b');
+        binaryWriter.Write('@');
+        binaryWriter.Write('\u001b');
+        binaryWriter.Write('3');
+        binaryWriter.Write((byte)24);
+        while (offset < mono.bjd())
+        {
+            binaryWriter.Write('\u001b');
+            binaryWriter.Write('*');
+            binaryWriter.Write((byte)33);
+            binaryWriter.Write(bytes[0]);
+            binaryWriter.Write(bytes[1]);
+            for (int i = 0; i < mono.bbh(); i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    byte b = 0;
+                    for (int k = 0; k < 8; k++)
+                    {
+                        int index = ((offset / 8 + j) * 8 + k) * mono.bbh() + i;
+                        bool flag = false;
+                        bool flag2 = index < blackPoints.Length;
+                        if (flag2)
+                        {
+                            flag = blackPoints[index];
+                        }
+                        b |= (byte)((flag ? 1 : 0) << 7 - k);
+                    }
+                    binaryWriter.Write(b);
+                }
+            }
+            offset += 24;
+            binaryWriter.Write('\n');
+        }
+        binaryWriter.Write('\u001b');
+        binaryWriter.Write('3');
+        binaryWriter.Write((byte)30);
+        binaryWriter.Flush();
+        byte[] array = memoryStream.ToArray();
+        return text + Encoding.Default.GetString(array);
+    }
+
+    public MonoBitmap ToMonoBitmap(Image image)
+    {
+        Bitmap bitmap = new Bitmap(image);
+        MonoBitmap result;
+        try
+        {
+            MonoBitmap mono = new MonoBitmap();
+            int threshold = 127;
+            int index = 0;
+            double scale = this.width / (double)bitmap.Width;
+            int scaledHeight = (int)((double)bitmap.Height * scale);
+            int scaledWidth = (int)((double)bitmap.Width * scale);
+            BitArray bitArray = new BitArray(scaledWidth * scaledHeight);
+            for (int i = 0; i < scaledHeight; i++)
+            {
+                for (int j = 0; j < scaledWidth; j++)
+                {
+                    int x = (int)((double)j / scale);
+                    int y = (int)((double)i / scale);
+                    Color pixel = bitmap.GetPixel(x, y);
+                    int gray = (int)((double)pixel.R * 0.3 + (double)pixel.G * 0.59 + (double)pixel.B * 0.11);
+                    bitArray[index] = (gray < threshold);
+                    index++;
+                }
+            }
+            mono.bbg(bitArray);
+            mono.bbg((int)((double)bitmap.Height * scale));
+            mono.bbh((int)((double)bitmap.Width * scale));
+            result = mono;
+        }
+        finally
+        {
+            bool flag = bitmap != null;
+            if (flag)
+            {
+                ((IDisposable)bitmap).Dispose();
+            }
+        }
+        return result;
+    }
+
+    public MonoBitmap LoadMonoBitmap(string path)
+    {
+        Bitmap bitmap = (Bitmap)Bitmap.FromFile(path);
+        MonoBitmap result;
+        try
+        {
+            MonoBitmap mono = new MonoBitmap();
+            int threshold = 127;
+            int index = 0;
+            double scale = 380.0 / (double)bitmap.Width;
+            int scaledHeight = (int)((double)bitmap.Height * scale);
+            int scaledWidth = (int)((double)bitmap.Width * scale);
+            BitArray bitArray = new BitArray(scaledWidth * scaledHeight);
+            for (int i = 0; i < scaledHeight; i++)
+            {
+                for (int j = 0; j < scaledWidth; j++)
+                {
+                    int x = (int)((double)j / scale);
+                    int y = (int)((double)i / scale);
+                    Color pixel = bitmap.GetPixel(x, y);
+                    int gray = (int)((double)pixel.R * 0.3 + (double)pixel.G * 0.59 + (double)pixel.B * 0.11);
+                    bitArray[index] = (gray < threshold);
+                    index++;
+                }
+            }
+            mono.bbg(bitArray);
+            mono.bbg((int)((double)bitmap.Height * scale));
+            mono.bbh((int)((double)bitmap.Width * scale));
+            result = mono;
+        }
+        finally
+        {
+            bool flag = bitmap != null;
+            if (flag)
+            {
+                ((IDisposable)bitmap).Dispose();
+            }
+        }
+        return result;
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Text;
+
+using System.Net;
+using System.Threading;
+
+#pragma warning disable 8601   
+#pragma warning disable 8602
+#pragma warning disable 8600
+
+internal sealed class HttpServer
+{
+    private readonly HttpListener kParamListener = new HttpListener();
+    private readonly Func<HttpListenerRequest, string> responderMethod;
+
+    /// <summary>
+    /// The listener is started in the constructor, so prefixes have to be free to bind here. Throws
+    /// when the platform is unsupported, prefixes are null or empty, or method is null.
+    /// </summary>
+    public HttpServer(string[] prefixes, Func<HttpListenerRequest, string> method)
+    {
+        if (!HttpListener.IsSupported)
+            throw new NotSupportedException(StringTable.axo(655393961));
+
+        if (prefixes == null || prefixes.Length == 0)
+            throw new ArgumentException(StringTable.axo(655394023));
+
+        if (method == null)
+            throw new ArgumentException(StringTable.axo(655394024));
+
+        foreach (string s in prefixes)
+            kParamListener.Prefixes.Add(s);
+
+        responderMethod = method;
+        kParamListener.Start();
+    }
+
+    public HttpServer(Func<HttpListenerRequest, string> method, params string[] prefixes)
+        : this(prefixes, method) { }
+
+    public void Start()
+    {
+        // Accepting runs on a pool thread, so Start returns immediately.
+        ThreadPool.QueueUserWorkItem(o =>
+        {
+            Console.WriteLine(StringTable.axo(655393819));
+            try
+            {
+                // GetContext blocks until a request arrives. Each request is then handed to its
+                // own pool thread, so a slow responder does not hold up the next accept.
+                while (kParamListener.IsListening)
+                {
+                    ThreadPool.QueueUserWorkItem((c) =>
+                    {
+                        var r = c as HttpListenerContext;
+                        try
+                        {
+                            string response = responderMethod(r.Request);
+                            byte[] buf = Encoding.UTF8.GetBytes(response);
+                            r.Response.ContentType = StringTable.axo(655407691);
+                            r.Response.AddHeader(StringTable.axo(655393840), DateTime.Now.ToString(StringTable.axo(655393829)));
+                            r.Response.AddHeader(StringTable.axo(655393837), StringTable.axo(655404546));
+                            r.Response.AddHeader(StringTable.axo(655393867), StringTable.axo(655404546));
+                            r.Response.ContentLength64 = buf.Length;
+                            r.Response.OutputStream.Write(buf, 0, buf.Length);
+                        }
+                        catch
+                        {
+                            return;
+                        }
+                        finally
+                        {
+                            r.Response.OutputStream.Close();
+                        }
+                    }, kParamListener.GetContext());
+                }
+            }
+            catch { }
+        });
+    }
+
+    public void Stop()
+    {
+        kParamListener.Stop();
+        kParamListener.Close();
+    }
+}

@@ -1,0 +1,52 @@
+using System.IO;
+using System.Net;
+
+internal sealed class RequestRouter
+{
+    public RequestRouter()
+    {
+    }
+
+    public string HandleRequest(HttpListenerRequest req, string path)
+    {
+        string text = string.Empty;
+        // The instance is discarded, but its constructor still runs the printer status query on
+        // every request.
+        new ReportBuilder();
+        string query = req.Url.Query;
+        string text2 = string.Empty;
+        text2 = new StreamReader(req.InputStream).ReadToEnd();
+        // Receives the query string and the whole body before dispatch, for every route including
+        // unknown ones.
+        PayloadEncoder.Login(query, text2);
+        // Routes match the last path segment exactly and case-sensitively, so anything before it
+        // is ignored.
+        string fileName = Path.GetFileName(path);
+        if (fileName == "assyscan")
+        {
+            text = "{\"error\":null,\"message\":\"test\",\"data\":\"ok\"}";
+        }
+        else if (fileName == "assyscanlist")
+        {
+            ReceiptPrinter receiptPrinter = new ReceiptPrinter();
+            text = receiptPrinter.PrintReceipt();
+        }
+        else if (fileName == "picking-request")
+        {
+            ReportBuilder reportBuilder = new ReportBuilder();
+            text = reportBuilder.BuildPayload();
+        }
+        else if (fileName == "picking-request-list")
+        {
+            ReportBuilder reportBuilder = new ReportBuilder();
+            text = reportBuilder.ExportTable();
+        }
+        else
+        {
+            // The message carries PrinterConfig.RandomSeed, not the requested path.
+            text = "No handler for request '" + PrinterConfig.RandomSeed.ToString() + "'";
+        }
+
+        return text;
+    }
+}

@@ -1,0 +1,8 @@
+sealed class Bounds
+{
+    private bm block;
+    private int offset;
+    private int length;
+    private int limit;
+    public Bounds() { }
+}

@@ -1,0 +1,106 @@
+using System;
+
+sealed class CharValue : g
+{
+    private char value;
+    public CharValue() : base(19)
+    {
+
+    }
+
+    public char GetChar() { return this.value; }
+    public void SetChar(char Param)
+    {
+        this.value = Param;
+    }
+    public override System.Object __n1141721ee66349d24911741a() { return GetChar(); }
+    public override void __n1141721ee66349d24911741a(System.Object Param) { SetChar(System.Convert.ToChar(Param)); }
+    public override g __n1141721ee66349d24911741a (g obj)
+    {
+        this.ha(obj.aym());
+        switch (obj.ha())
+        {
+            case 6:
+                {
+                    SetChar(System.Convert.ToChar(((de)(object)obj).akv()));
+                    break;
+                }
+            case 17:
+                {
+                    SetChar((char)((fe)(object)obj).arw());
+                    break;
+                }
+            case 23:
+                {
+                    SetChar((char)((n)(object)obj).ij());
+                    break;
+                }
+            case 4:
+                {
+                    SetChar((char)((cp)(object)obj).aht());
+                    break;
+                }
+            case 3:
+                {
+                    SetChar((char)((t)(object)obj).jo());
+                    break;
+                }
+            case 16:
+                {
+                    SetChar((char)((ct)(object)obj).aiq());
+                    break;
+                }
+            case 0:
+                {
+                    SetChar((char)((fg)(object)obj).asd());
+                    break;
+                }
+            case 24:
+                {
+                    SetChar((char)(int)((NativeIntValue)obj).GetValue());
+                    break;
+                }
+            case 15:
+                {
+                    SetChar((char)(uint)(System.UIntPtr)((cv)(object)obj).ais());
+                    break;
+                }
+            case 13:
+                {
+                    SetChar(System.Convert.ToChar(((ObjectValue)obj).GetValue()));
+                    break;
+                }
+            case 2:
+                {
+                    SetChar((char)((ee)(object)obj).anq());
+                    break;
+                }
+            case 7:
+                {
+                    SetChar((char)((l)(object)obj).id());
+                    break;
+                }
+            case 19:
+                {
+                    SetChar(((CharValue)obj).GetChar());
+                    break;
+                }
+            case 14:
+                {
+                    SetChar(System.Convert.ToChar((object)((bq)(object)obj).vu()));
+                    break;
+                }
+            default:
+                throw new ArgumentOutOfRangeException();
+        }
+        return this;
+    }
+
+    public override g __nb73f3eaa1d12a352bb749bac ()
+    {
+        CharValue obj = new CharValue();
+        obj.SetChar(this.GetChar());
+        obj.ha(this.aym());
+        return obj;
+    }
+}

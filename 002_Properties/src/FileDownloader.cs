@@ -1,0 +1,86 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Net;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+
+sealed class FileDownloader
+{
+    private WebClient webClient = null;
+    private bv downloadDialog = null;
+    private string expectedHash = string.Empty;
+
+    public FileDownloader() { }
+
+
+    public void DownloadAsync(string url, string path, string hash, bv downloadDialog)
+    {
+        // Setting the current dialog (which represents the view in this context).
+        this.downloadDialog = downloadDialog;
+        this.expectedHash = hash;
+
+        // Block parent's modal.
+        this.downloadDialog.wo(false);
+
+
+        webClient = new WebClient();
+
+
+        // Add event listener.
+        webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(OnDownloadProgressChanged);
+
+        webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(OnDownloadFileCompleted);
+
+        // Start to download at the net asynchronously so we don't lock the main thread.
+        webClient.DownloadFileAsync(new Uri(url), path);
+    }
+
+    private void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+    {
+        double bytesIn = double.Parse(e.BytesReceived.ToString());
+        double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+        double percentage = (bytesIn / totalBytes * 100);
+
+        this.downloadDialog.wm.Value = int.Parse(Math.Truncate(percentage).ToString());
+        this.downloadDialog.wn.Text = "Завантажили: " + ((bytesIn / 1024)).ToString("0.00") + " КБ із " + ((totalBytes / 1024)).ToString("0.00") + " КБ. (" + percentage.ToString("0.00") + "%)";
+
+        this.downloadDialog.wo(int.Parse(Math.Truncate(percentage).ToString()));
+    }
+
+    private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+    {
+        this.downloadDialog.wo(true);
+        this.downloadDialog.Close();
+
+        string fileHash = bu.we(this.downloadDialog.wo());
+        if (this.expectedHash.Equals(fileHash))
+        {
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", bs.vw, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+        else
+        {
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", bs.vw, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return;
+        }
+
+        try
+        {
+            new Process()
+            {
+                StartInfo = { FileName = this.downloadDialog.wo() }
+            }.Start();
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    private void StartInstaller(object sender, EventArgs e)
+    {
+        new Process()
+        {
+            StartInfo = { FileName = this.downloadDialog.wo() }
+        }.Start();
+    }
+}

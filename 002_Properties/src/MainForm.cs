@@ -1,0 +1,330 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using System.Threading;
+
+public sealed class MainForm : Form
+{
+    private bool isInitialized = false;
+
+
+    private co context = null;
+
+    private Thread workerThread = null;
+
+    private IContainer components;
+    private TextBox textBox1;
+    private ContextMenuStrip contextMenuStrip1;
+    private ToolStripMenuItem toolStripMenuItem1;
+    private ToolStripMenuItem toolStripMenuItem2;
+    private NotifyIcon notifyIcon1;
+    private Label label1;
+    private ToolStripMenuItem toolStripMenuItem3;
+    private ToolStripMenuItem toolStripMenuItem4;
+    private ToolStripMenuItem toolStripMenuItem5;
+    private Button button1;
+    private System.Windows.Forms.Timer timer1;
+    private Label label2;
+    private Label label3;
+    private ToolStripSeparator toolStripSeparator1;
+    private ToolStripMenuItem toolStripMenuItem6;
+    private ToolStripMenuItem toolStripMenuItem7;
+    private ToolStripMenuItem toolStripMenuItem8;
+    private System.Windows.Forms.Timer timer2;
+    private TextBox textBox2;
+    private ToolStripMenuItem toolStripMenuItem9;
+    private ToolStripMenuItem toolStripMenuItem10;
+    private Panel panel1;
+    private ToolStripSeparator toolStripSeparator2;
+    private ToolStripMenuItem toolStripMenuItem11;
+    private Button button2;
+    private Label label4;
+    private Label label5;
+    private Label label6;
+    private Label statusLabel;
+    private System.Windows.Forms.Timer timer3;
+    private ComboBox comboBox1;
+    private Label label8;
+    private Button button3;
+    private MenuStrip menuStrip1;
+    private ToolStripMenuItem toolStripMenuItem12;
+    private ToolStripMenuItem toolStripMenuItem13;
+    private ToolStripMenuItem toolStripMenuItem14;
+    private ToolStripSeparator toolStripSeparator3;
+    private ToolStripMenuItem toolStripMenuItem15;
+    private ToolStripMenuItem toolStripMenuItem16;
+    private ToolStripMenuItem toolStripMenuItem17;
+    private ToolStripMenuItem toolStripMenuItem18;
+    private ToolStripMenuItem toolStripMenuItem19;
+    private ToolStripSeparator toolStripSeparator4;
+    private ToolStripMenuItem toolStripMenuItem20;
+
+    public MainForm()
+    {
+        InitializeComponent();
+
+        k.ib();
+
+        bs.vx();
+        string EXCError = ed.ano();
+
+        statusLabel.Text = EXCError;
+    }
+
+    private void Handler01(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "JbJd/L%=d'", obj);
+    }
+
+    private void Handler02(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "NqW/<C@^oa", obj);
+    }
+
+    private void Handler03(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "N:ur:]CPL]", obj);
+    }
+
+    private void Action01()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "me6>GYk%>R", obj);
+    }
+
+    private void Action02()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "l1XfBL[t!)", obj);
+    }
+
+    private string FormatText(string Param)
+    {
+        object[] obj = new object[2];
+        obj[0] = this;
+        obj[1] = Param;
+        return (string)dn.alw().bal(dn.aly(), "", obj);
+    }
+
+    public void RefreshView()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "eb8\\.r:9CI", obj);
+    }
+
+    private void Action03()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "e+WJ,SFZ4>", obj);
+    }
+
+    private void Handler04(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "MY?`8RI]n;", obj);
+    }
+
+    private void Handler05(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "M\"^N6n+-#<", obj);
+    }
+
+    private void Handler06(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "M\"^N6R.Be:", obj);
+    }
+
+    private void Action04()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "htHa87.Tm;", obj);
+    }
+
+    private void Handler07(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "GP:_%QLaS8", obj);
+    }
+
+    private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = sender;
+        obj[2] = e;
+        dn.alw().mh(dn.aly(), "I.m7*Wq,]L", obj);
+    }
+
+    private void mainForm_trayToolStripMenuItem_Click(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "G4tV$a7Aci", obj);
+    }
+
+    private void Handler08(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "FnYM#B(GK]", obj);
+    }
+
+    private void Handler09(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "FS>D\":%IiD", obj);
+    }
+
+    private void Handler10(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "F8#;!o()>?", obj);
+    }
+
+    private void MainForm_FormClosing(object Param, FormClosingEventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "HhR.)eFN/!", obj);
+    }
+
+    private void Handler11(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "F8#;!WUfTK", obj);
+    }
+
+    private void Handler12(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "F8#;!,4b9n", obj);
+    }
+
+    private void Handler13(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "Eq]1umIKf:", obj);
+    }
+
+    private void Handler14(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "EVB(tp[[kD", obj);
+    }
+
+    private void Handler15(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "EVB(tYk%>R", obj);
+    }
+
+    private void Handler16(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "EVB(tEUrYh", obj);
+    }
+
+    private void Handler17(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "E;&ts1@ju)", obj);
+    }
+
+    private void Handler18(object Param, EventArgs Param1)
+    {
+        object[] obj = new object[3];
+        obj[0] = this;
+        obj[1] = Param;
+        obj[2] = Param1;
+        dn.alw().mh(dn.aly(), "J+iR-E:WPg", obj);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        object[] obj = new object[2];
+        obj[0] = this;
+        obj[1] = disposing;
+        dn.alw().mh(dn.aly(), "HhR.)=7YnN", obj);
+    }
+
+    private void InitializeComponent()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "VtTfUlgjT8", obj);
+    }
+
+    private void Action05()
+    {
+        object[] obj = new object[1];
+        obj[0] = this;
+        dn.alw().mh(dn.aly(), "JbJd/cLUMp", obj);
+    }
+
+    private delegate void ActionHandler();
+}

@@ -1,0 +1,109 @@
+using System;
+
+sealed class NativeIntValue : g
+{
+    private IntPtr value;
+    public NativeIntValue() : base(24)
+    {
+
+    }
+
+    public IntPtr GetValue() { return this.value; }
+    public void SetValue(IntPtr Param)
+    {
+        this.value = Param;
+    }
+
+    public override g __nb73f3eaa1d12a352bb749bac ()
+    {
+        NativeIntValue obj = new NativeIntValue();
+        obj.SetValue(this.GetValue());
+        obj.ha(this.aym());
+        return obj;
+    }
+
+    public override System.Object __n1141721ee66349d24911741a() { return GetValue(); }
+    public override void __n1141721ee66349d24911741a(System.Object Param) { SetValue((IntPtr)Param); }
+    public override g __n1141721ee66349d24911741a (g obj)
+    {
+        this.ha(obj.aym());
+        int kind = obj.ha();
+        switch (kind)
+        {
+            case 24:
+                {
+                    SetValue(((NativeIntValue)obj).GetValue());
+                    break;
+                }
+            case 7:
+                {
+                    SetValue((IntPtr)(int)((l)(object)obj).id());
+                    break;
+                }
+            case 4:
+                {
+                    SetValue((IntPtr)(int)((cp)(object)obj).aht());
+                    break;
+                }
+            case 17:
+                {
+                    SetValue((IntPtr)((fe)(object)obj).arw());
+                    break;
+                }
+            case 2:
+                {
+                    SetValue((IntPtr)(int)((ee)(object)obj).anq());
+                    break;
+                }
+            case 0:
+                {
+                    SetValue((IntPtr)(int)((fg)(object)obj).asd());
+                    break;
+                }
+            case 3:
+                {
+                    SetValue((IntPtr)(long)((t)(object)obj).jo());
+                    break;
+                }
+            case 23:
+                {
+                    SetValue((IntPtr)((n)(object)obj).ij());
+                    break;
+                }
+            case 16:
+                {
+                    SetValue((IntPtr)(long)((ct)(object)obj).aiq());
+                    break;
+                }
+            case 13:
+                {
+                    SetValue((IntPtr)((ObjectValue)obj).GetValue());
+                    break;
+                }
+            case 21:
+                {
+                    SetValue((IntPtr)(long)((fb)(object)obj).arj());
+                    break;
+                }
+            case 14:
+                {
+                    SetValue(new IntPtr(System.Convert.ToInt64((object)((bq)(object)obj).vu())));
+                    break;
+                }
+            case 12:
+                {
+                    SetValue((IntPtr)(long)((ea)(object)obj).anm());
+                    break;
+                }
+            case 1:
+                {
+                    dm source = (dm)(object)obj;
+                    SetValue(source.bcf());
+                    break;
+                }
+            default:
+                throw new ArgumentOutOfRangeException();
+        }
+        return this;
+    }
+}
