@@ -4,6 +4,8 @@ internal sealed class HttpPrintServer
 {
     private HttpListener listener;
 
+    private HttpServer server;
+
     public HttpPrintServer()
     {
     }
@@ -11,6 +13,13 @@ internal sealed class HttpPrintServer
     public void Start()
     {
         PrinterConfig.bav();
+        server = new HttpServer(req => new RequestRouter().HandleRequest(req, req.Url.AbsolutePath), "http://+:" + PrinterConfig.Port + "/");
+        server.Start();
+    }
+
+    public void Stop()
+    {
+        server.Stop();
     }
 
     private void HandleRequest(HttpListenerContext context)

@@ -20,13 +20,13 @@ internal sealed class HttpServer
     public HttpServer(string[] prefixes, Func<HttpListenerRequest, string> method)
     {
         if (!HttpListener.IsSupported)
-            throw new NotSupportedException(StringTable.axo(655393961));
+            throw new NotSupportedException(StringTable.Get(655393961));
 
         if (prefixes == null || prefixes.Length == 0)
-            throw new ArgumentException(StringTable.axo(655394023));
+            throw new ArgumentException(StringTable.Get(655394023));
 
         if (method == null)
-            throw new ArgumentException(StringTable.axo(655394024));
+            throw new ArgumentException(StringTable.Get(655394024));
 
         foreach (string s in prefixes)
             kParamListener.Prefixes.Add(s);
@@ -43,7 +43,7 @@ internal sealed class HttpServer
         // Accepting runs on a pool thread, so Start returns immediately.
         ThreadPool.QueueUserWorkItem(o =>
         {
-            Console.WriteLine(StringTable.axo(655393819));
+            Console.WriteLine(StringTable.Get(655393819));
             try
             {
                 // GetContext blocks until a request arrives. Each request is then handed to its
@@ -57,10 +57,10 @@ internal sealed class HttpServer
                         {
                             string response = responderMethod(r.Request);
                             byte[] buf = Encoding.UTF8.GetBytes(response);
-                            r.Response.ContentType = StringTable.axo(655407691);
-                            r.Response.AddHeader(StringTable.axo(655393840), DateTime.Now.ToString(StringTable.axo(655393829)));
-                            r.Response.AddHeader(StringTable.axo(655393837), StringTable.axo(655404546));
-                            r.Response.AddHeader(StringTable.axo(655393867), StringTable.axo(655404546));
+                            r.Response.ContentType = StringTable.Get(655407691);
+                            r.Response.AddHeader(StringTable.Get(655393840), DateTime.Now.ToString(StringTable.Get(655393829)));
+                            r.Response.AddHeader(StringTable.Get(655393837), StringTable.Get(655404546));
+                            r.Response.AddHeader(StringTable.Get(655393867), StringTable.Get(655404546));
                             r.Response.ContentLength64 = buf.Length;
                             r.Response.OutputStream.Write(buf, 0, buf.Length);
                         }

@@ -43,8 +43,7 @@ internal sealed class RequestRouter
         }
         else
         {
-            // The message carries PrinterConfig.RandomSeed, not the requested path.
-            text = "No handler for request '" + PrinterConfig.RandomSeed.ToString() + "'";
+            text = "No handler for request '" + path + "'";
         }
 
         return text;

@@ -38,7 +38,7 @@ public sealed class UrlBase64Encoder
     public static string ToBase64Url(string text)
     {
         return Convert.ToBase64String(Encoding.UTF8.GetBytes(text))
-            .Replace('+', '-').Replace('/', '_').Replace(StringTable.axo(655403718), string.Empty);
+            .Replace('+', '-').Replace('/', '_').Replace(StringTable.Get(655403718), string.Empty);
     }
 
     //-----------------------------------------
@@ -51,11 +51,11 @@ public sealed class UrlBase64Encoder
         string buffix = string.Empty;
 
         if (n == 1)
-            buffix = StringTable.axo(655403763);
+            buffix = StringTable.Get(655403763);
         else if (n == 2)
-            buffix = StringTable.axo(655403769);
+            buffix = StringTable.Get(655403769);
         else if (n == 3)
-            buffix = StringTable.axo(655403718);
+            buffix = StringTable.Get(655403718);
         else if (n == 0) //  no padding needed
             buffix = string.Empty;
 

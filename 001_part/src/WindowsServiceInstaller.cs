@@ -61,11 +61,11 @@ public sealed class WindowsServiceInstaller : Installer
         //
 
         // 서비스 프로세스는 시스템 해당 계정을 사용하여 실행 중입니다.
-        this.ServiceInstallerPart.ServiceName = StringTable.axo(655404311);
+        this.ServiceInstallerPart.ServiceName = StringTable.Get(655404311);
 
         // windows 서비스 이름을 사용하여 구분 하므로 반드시 서비스명과  ServiceName과 동일해야함
     
-        this.ServiceInstallerPart.ServicesDependedOn = new string[] { StringTable.axo(655408649) };
+        this.ServiceInstallerPart.ServicesDependedOn = new string[] { StringTable.Get(655408649) };
         this.ServiceInstallerPart.StartType = ServiceStartMode.Automatic;
         this.ServiceInstallerPart.AfterInstall += new InstallEventHandler(this.serviceInstaller1_AfterInstall);
         this.Installers.AddRange(new Installer[] { this.ServiceProcessInstaller1, this.ServiceInstallerPart });

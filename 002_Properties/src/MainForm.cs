@@ -66,7 +66,7 @@ public sealed class MainForm : Form
 
         k.ib();
 
-        bs.vx();
+        PrinterConfig.bav();
         string EXCError = ed.ano();
 
         statusLabel.Text = EXCError;
@@ -78,7 +78,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "JbJd/L%=d'", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "JbJd/L%=d'", obj);
     }
 
     private void Handler02(object Param, EventArgs Param1)
@@ -87,7 +87,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "NqW/<C@^oa", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "NqW/<C@^oa", obj);
     }
 
     private void Handler03(object Param, EventArgs Param1)
@@ -96,21 +96,21 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "N:ur:]CPL]", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "N:ur:]CPL]", obj);
     }
 
     private void Action01()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "me6>GYk%>R", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "me6>GYk%>R", obj);
     }
 
     private void Action02()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "l1XfBL[t!)", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "l1XfBL[t!)", obj);
     }
 
     private string FormatText(string Param)
@@ -118,21 +118,21 @@ public sealed class MainForm : Form
         object[] obj = new object[2];
         obj[0] = this;
         obj[1] = Param;
-        return (string)dn.alw().bal(dn.aly(), "", obj);
+        return (string)ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "", obj);
     }
 
     public void RefreshView()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "eb8\\.r:9CI", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "eb8\\.r:9CI", obj);
     }
 
     private void Action03()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "e+WJ,SFZ4>", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "e+WJ,SFZ4>", obj);
     }
 
     private void Handler04(object Param, EventArgs Param1)
@@ -141,7 +141,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "MY?`8RI]n;", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "MY?`8RI]n;", obj);
     }
 
     private void Handler05(object Param, EventArgs Param1)
@@ -150,7 +150,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "M\"^N6n+-#<", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "M\"^N6n+-#<", obj);
     }
 
     private void Handler06(object Param, EventArgs Param1)
@@ -159,14 +159,14 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "M\"^N6R.Be:", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "M\"^N6R.Be:", obj);
     }
 
     private void Action04()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "htHa87.Tm;", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "htHa87.Tm;", obj);
     }
 
     private void Handler07(object Param, EventArgs Param1)
@@ -175,7 +175,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "GP:_%QLaS8", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "GP:_%QLaS8", obj);
     }
 
     private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -184,7 +184,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = sender;
         obj[2] = e;
-        dn.alw().mh(dn.aly(), "I.m7*Wq,]L", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "I.m7*Wq,]L", obj);
     }
 
     private void mainForm_trayToolStripMenuItem_Click(object Param, EventArgs Param1)
@@ -193,7 +193,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "G4tV$a7Aci", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "G4tV$a7Aci", obj);
     }
 
     private void Handler08(object Param, EventArgs Param1)
@@ -202,7 +202,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "FnYM#B(GK]", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "FnYM#B(GK]", obj);
     }
 
     private void Handler09(object Param, EventArgs Param1)
@@ -211,7 +211,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "FS>D\":%IiD", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "FS>D\":%IiD", obj);
     }
 
     private void Handler10(object Param, EventArgs Param1)
@@ -220,7 +220,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "F8#;!o()>?", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!o()>?", obj);
     }
 
     private void MainForm_FormClosing(object Param, FormClosingEventArgs Param1)
@@ -229,7 +229,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "HhR.)eFN/!", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "HhR.)eFN/!", obj);
     }
 
     private void Handler11(object Param, EventArgs Param1)
@@ -238,7 +238,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "F8#;!WUfTK", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!WUfTK", obj);
     }
 
     private void Handler12(object Param, EventArgs Param1)
@@ -247,7 +247,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "F8#;!,4b9n", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!,4b9n", obj);
     }
 
     private void Handler13(object Param, EventArgs Param1)
@@ -256,7 +256,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "Eq]1umIKf:", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "Eq]1umIKf:", obj);
     }
 
     private void Handler14(object Param, EventArgs Param1)
@@ -265,7 +265,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "EVB(tp[[kD", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tp[[kD", obj);
     }
 
     private void Handler15(object Param, EventArgs Param1)
@@ -274,7 +274,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "EVB(tYk%>R", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tYk%>R", obj);
     }
 
     private void Handler16(object Param, EventArgs Param1)
@@ -283,7 +283,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "EVB(tEUrYh", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tEUrYh", obj);
     }
 
     private void Handler17(object Param, EventArgs Param1)
@@ -292,7 +292,7 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "E;&ts1@ju)", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "E;&ts1@ju)", obj);
     }
 
     private void Handler18(object Param, EventArgs Param1)
@@ -301,29 +301,45 @@ public sealed class MainForm : Form
         obj[0] = this;
         obj[1] = Param;
         obj[2] = Param1;
-        dn.alw().mh(dn.aly(), "J+iR-E:WPg", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "J+iR-E:WPg", obj);
     }
 
     protected override void Dispose(bool disposing)
     {
-        object[] obj = new object[2];
-        obj[0] = this;
-        obj[1] = disposing;
-        dn.alw().mh(dn.aly(), "HhR.)=7YnN", obj);
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()
     {
-        object[] obj = new object[1];
-        obj[0] = this;
-        dn.alw().mh(dn.aly(), "VtTfUlgjT8", obj);
+        this.components = new System.ComponentModel.Container();
+        this.statusLabel = new Label();
+        this.SuspendLayout();
+        // 
+        // statusLabel
+        // 
+        this.statusLabel.AutoSize = true;
+        this.statusLabel.Location = new System.Drawing.Point(12, 12);
+        this.statusLabel.Name = "statusLabel";
+        // 
+        // MainForm
+        // 
+        this.ClientSize = new System.Drawing.Size(360, 120);
+        this.Controls.Add(this.statusLabel);
+        this.Name = "MainForm";
+        this.Text = PrinterConfig.ban;
+        this.ResumeLayout(false);
+        this.PerformLayout();
     }
 
     private void Action05()
     {
         object[] obj = new object[1];
         obj[0] = this;
-        dn.alw().mh(dn.aly(), "JbJd/cLUMp", obj);
+        ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "JbJd/cLUMp", obj);
     }
 
     private delegate void ActionHandler();

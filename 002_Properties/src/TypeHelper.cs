@@ -70,20 +70,20 @@ internal static class TypeHelper {
         global::System.Collections.Generic.Stack<TypeModifier> modifiers = new global::System.Collections.Generic.Stack<TypeModifier>();
         for (;;) {
             int index;
-            if (remaining.EndsWith(EncodedStrings.Get(1678830779), StringComparison.Ordinal)) {
+            if (remaining.EndsWith(StringTable.Get(1678830779), StringComparison.Ordinal)) {
                 modifiers.Push(new TypeModifier {Kind = 1, Rank = 0});
                 remaining = remaining.Substring(0, remaining.Length - 1);
             }
-            else if (remaining.EndsWith(EncodedStrings.Get(1678830755), StringComparison.Ordinal)) {
+            else if (remaining.EndsWith(StringTable.Get(1678830755), StringComparison.Ordinal)) {
                 modifiers.Push(new TypeModifier {Kind = 2, Rank = 0});
                 remaining = remaining.Substring(0, remaining.Length - 1);
             }
-            else if (remaining.EndsWith(EncodedStrings.Get(1678830763), StringComparison.Ordinal)) {
+            else if (remaining.EndsWith(StringTable.Get(1678830763), StringComparison.Ordinal)) {
                 modifiers.Push(new TypeModifier {Kind = 0, Rank = 1});
                 // This suffix is two characters long and always means a single-dimension array.
                 remaining = remaining.Substring(0, remaining.Length - 2);
             }
-            else if (remaining.EndsWith(EncodedStrings.Get(1678830738), StringComparison.Ordinal)) {
+            else if (remaining.EndsWith(StringTable.Get(1678830738), StringComparison.Ordinal)) {
                 int rank = 1;
                 int openIndex = -1;
                 // Scans back from just before the closing bracket; each comma adds one rank, so
@@ -103,11 +103,11 @@ internal static class TypeHelper {
                         default:
                             // Any character other than a comma or bracket inside the brackets is
                             // rejected.
-                            throw new System.InvalidOperationException(EncodedStrings.Get(1678830749));
+                            throw new System.InvalidOperationException(StringTable.Get(1678830749));
                     }
                 }
                 if ((openIndex < 0)) {
-                    throw new System.InvalidOperationException(EncodedStrings.Get(1678830731));
+                    throw new System.InvalidOperationException(StringTable.Get(1678830731));
                 }
                 remaining = remaining.Substring(0, openIndex);
                 modifiers.Push(new TypeModifier {Kind = 0, Rank = rank});

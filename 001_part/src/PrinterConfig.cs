@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+
+/// <summary>
+/// The program's settings, read from the registry through RegistryStore: PORT, PRINTER and LOG.
+/// </summary>
+internal static class PrinterConfig
+{
+    public const string ban = "RalleTia";
+
+    public const int DefaultPort = 8080;
+
+    public static int Port = DefaultPort;
+
+    /// <summary>
+    /// The printer: on Windows a shared printer's path, elsewhere a file that takes the raw bytes.
+    /// </summary>
+    public static string bau = DefaultPrinter();
+
+    public static bool IsActive;
+
+    public static void bav()
+    {
+        RegistryStore store = new RegistryStore();
+        int port;
+        Port = int.TryParse(store.ReadValue("PORT"), out port) ? port : DefaultPort;
+        string printer = store.ReadValue("PRINTER");
+        bau = string.IsNullOrEmpty(printer) ? DefaultPrinter() : printer;
+        string log = store.ReadValue("LOG");
+        IsActive = log == "1" || string.Equals(log, "true", StringComparison.OrdinalIgnoreCase);
+    }
+
+    private static string DefaultPrinter()
+    {
+        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "printer.prn");
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+/// <summary>
+/// Starts the program's print server and keeps the message of a failure to start it.
+/// </summary>
+internal static class k
+{
+    public static HttpPrintServer Server;
+
+    public static string Error = string.Empty;
+
+    public static void ib()
+    {
+        try
+        {
+            Server = new HttpPrintServer();
+            Server.Start();
+            Error = string.Empty;
+        }
+        catch (Exception ex)
+        {
+            Error = ex.Message;
+        }
+    }
+}
