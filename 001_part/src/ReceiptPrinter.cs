@@ -12,8 +12,8 @@ internal sealed class ReceiptPrinter
     private bool printImage;
     private string request = string.Empty;
     private int copies = 1;
-    private string header = StringTable.axo(655403798);
-    private string footer = StringTable.axo(655403798);
+    private string header = StringTable.Get(655403798);
+    private string footer = StringTable.Get(655403798);
     private string imageData = string.Empty;
     private int imageWidth = 300;
 
@@ -26,14 +26,14 @@ internal sealed class ReceiptPrinter
     {
         PrinterInitializer initializer = new PrinterInitializer();
         string text;
-        initializer.baz(out text);
+        initializer.QueryStatus(out text);
         initializer.bbb();
         initializer.bba();
     }
 
     public string PrintReceipt()
     {
-        this.request = PayloadEncoder.aec(StringTable.axo(655403450));
+        this.request = PayloadEncoder.ReadText(StringTable.Get(655403450));
         string result;
         try
         {
@@ -41,52 +41,52 @@ internal sealed class ReceiptPrinter
         }
         catch (Exception)
         {
-            Logger.qd(StringTable.axo(655403509), StringTable.axo(655403433));
-            return ResultFactory.sm(-1, StringTable.axo(655403433), string.Empty);
+            Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403433));
+            return ResultFactory.GetStringResponse(-1, StringTable.Get(655403433), string.Empty);
         }
         bool flag = this.request == null || this.request.Trim().Equals(string.Empty);
         if (flag)
         {
-            Logger.qd(StringTable.axo(655403509), StringTable.axo(655403515));
-            result = ResultFactory.sm(-1, StringTable.axo(655403515), string.Empty);
+            Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403515));
+            result = ResultFactory.GetStringResponse(-1, StringTable.Get(655403515), string.Empty);
         }
         else
         {
             this.lines = new System.Collections.ArrayList();
             JArray jarray;
-            bool flag2 = JsonBuilder.ParseArray(this.request, StringTable.axo(655403281), out jarray) != 0;
+            bool flag2 = JsonBuilder.ParseArray(this.request, StringTable.Get(655403281), out jarray) != 0;
             if (flag2)
             {
-                Logger.qd(StringTable.axo(655403509), StringTable.axo(655403267));
-                result = ResultFactory.sm(-1, StringTable.axo(655403267), string.Empty);
+                Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403267));
+                result = ResultFactory.GetStringResponse(-1, StringTable.Get(655403267), string.Empty);
             }
             else
             {
                 foreach (JObject jobject in ((IEnumerable)jarray))
                 {
-                    this.copies = JsonTokenConverter.TokenToInt32(jobject[StringTable.axo(655403154)]);
-                    this.header = JsonTokenConverter.TokenToString(jobject[StringTable.axo(655403247)]);
-                    this.footer = JsonTokenConverter.TokenToString(jobject[StringTable.axo(655405132)]);
-                    this.printImage = JsonTokenConverter.TokenToBoolean(jobject[StringTable.axo(655403225)]);
-                    this.imageData = JsonTokenConverter.TokenToString(jobject[StringTable.axo(655405158)]);
-                    this.imageWidth = JsonTokenConverter.TokenToInt32(jobject[StringTable.axo(655409041)]);
+                    this.copies = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655403154)]);
+                    this.header = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655403247)]);
+                    this.footer = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655405132)]);
+                    this.printImage = JsonTokenConverter.TokenToBoolean(jobject[StringTable.Get(655403225)]);
+                    this.imageData = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655405158)]);
+                    this.imageWidth = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655409041)]);
                 }
                 JArray jarray2;
-                bool flag3 = JsonBuilder.ParseArray(this.request, StringTable.axo(655409078), out jarray2) != 0;
+                bool flag3 = JsonBuilder.ParseArray(this.request, StringTable.Get(655409078), out jarray2) != 0;
                 if (flag3)
                 {
-                    Logger.qd(StringTable.axo(655403509), StringTable.axo(655409062));
-                    result = ResultFactory.sm(-1, StringTable.axo(655409062), string.Empty);
+                    Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655409062));
+                    result = ResultFactory.GetStringResponse(-1, StringTable.Get(655409062), string.Empty);
                 }
                 else
                 {
                     foreach (JToken jtoken in ((IEnumerable)jarray2))
                     {
-                        string item = JsonTokenConverter.TokenToString(((JObject)jtoken)[StringTable.axo(655409119)]);
+                        string item = JsonTokenConverter.TokenToString(((JObject)jtoken)[StringTable.Get(655409119)]);
                         this.lines.Add(item);
                     }
                     this.PrintAll();
-                    result = ResultFactory.sm(0, StringTable.axo(655409093), string.Empty);
+                    result = ResultFactory.GetStringResponse(0, StringTable.Get(655409093), string.Empty);
                 }
             }
         }
@@ -95,17 +95,17 @@ internal sealed class ReceiptPrinter
 
     private async Task PrintAll()
     {
-        bool flag = !this.header.Equals(StringTable.axo(655403798));
+        bool flag = !this.header.Equals(StringTable.Get(655403798));
         if (flag)
         {
-            string text = await TextPrinter.ps(this.header);
-            this.lines.Insert(0, text + StringTable.axo(655404351));
+            string text = await TextPrinter.DecodeAsync(this.header);
+            this.lines.Insert(0, text + StringTable.Get(655404351));
         }
-        bool flag2 = !this.footer.Equals(StringTable.axo(655403798));
+        bool flag2 = !this.footer.Equals(StringTable.Get(655403798));
         if (flag2)
         {
-            string text2 = await TextPrinter.ps(this.footer);
-            this.lines.Add(text2 + StringTable.axo(655404351));
+            string text2 = await TextPrinter.DecodeAsync(this.footer);
+            this.lines.Add(text2 + StringTable.Get(655404351));
         }
         this.sender = new AsyncSender();
         this.sender.Send(PrinterConfig.bau);
@@ -125,12 +125,12 @@ internal sealed class ReceiptPrinter
             converter.SetWidth((double)(this.imageWidth));
             Image image = this.DecodeImage(this.imageData);
             string text = converter.ConvertImage(image);
-            data = data + text + StringTable.axo(655404351);
+            data = data + text + StringTable.Get(655404351);
         }
         foreach (object obj in this.lines)
         {
             string text2 = (string)obj;
-            data = data + text2 + StringTable.axo(655404351);
+            data = data + text2 + StringTable.Get(655404351);
         }
         await this.sender.SendAsync(data);
     }

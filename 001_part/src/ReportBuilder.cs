@@ -111,14 +111,13 @@ internal sealed class ReportBuilder
         message += this.doSnd("sales_order_date", this.salesOrderDate);
         message += this.doSnd("currency", this.currency);
         message += this.doSnd("note", this.note);
-        // The stored flag is inverted: a true print_zero_price is saved as "0" and false as "1".
         if (this.printZeroPrice)
         {
-            message += this.doSnd("print_zero_price", "0");
+            message += this.doSnd("print_zero_price", "1");
         }
         else
         {
-            message += this.doSnd("print_zero_price", "1");
+            message += this.doSnd("print_zero_price", "0");
         }
 
         if (message == string.Empty)

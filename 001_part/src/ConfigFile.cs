@@ -1,0 +1,10 @@
+internal static class ConfigFile
+{
+    /// <summary>
+    /// The kinds of command that Database builds.
+    /// </summary>
+    public enum PCType
+    {
+        Update
+    }
+}

@@ -1,0 +1,26 @@
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+
+/// <summary>
+/// The channel to the printer: on Windows a shared printer's path, elsewhere a file that takes
+/// the raw bytes.
+/// </summary>
+internal sealed class ci
+{
+    private string printer = string.Empty;
+
+    public void sq(string name)
+    {
+        this.printer = name;
+    }
+
+    public async Task bdr(string data)
+    {
+        byte[] bytes = Encoding.Default.GetBytes(data);
+        using (FileStream stream = new FileStream(this.printer, FileMode.Append, FileAccess.Write, FileShare.ReadWrite, 4096, true))
+        {
+            await stream.WriteAsync(bytes, 0, bytes.Length);
+        }
+    }
+}
