@@ -10,7 +10,7 @@ internal static class SignatureVerifier
     private static b signer;
 
     private static bool initialized = false;
-    private static readonly Block publicExponent = Block.aig(65537UL);
+    private static readonly DataBlock publicExponent = DataBlock.aig(65537UL);
     private static readonly byte[] modulusBytes = LoadModulus();
 
     private static readonly object syncRoot = new object();
@@ -33,8 +33,8 @@ internal static class SignatureVerifier
                 return;
             }
 
-            var modulus = new Block(1, modulusBytes);
-            var keyParameters = new BlockSettings(false, modulus, publicExponent);
+            var modulus = new DataBlock(1, modulusBytes);
+            var keyParameters = new TransformKey(false, modulus, publicExponent);
 
             signer = new b(true, keyParameters, false);
             // Set only after signer is assigned, so a thread that skips the lock never sees a null
@@ -94,11 +94,11 @@ internal static class SignatureVerifier
     {
         if (iParamData == null)
         {
-            throw new ArgumentNullException(StringTable.axo(655402376));
+            throw new ArgumentNullException(StringTable.Get(655402376));
         }
         if (key == null)
         {
-            throw new ArgumentNullException(StringTable.axo(655402429));
+            throw new ArgumentNullException(StringTable.Get(655402429));
         }
  
         byte[] chunk, rtnData;
