@@ -56,11 +56,11 @@ sealed class FileDownloader
         string fileHash = bu.we(this.downloadDialog.wo());
         if (this.expectedHash.Equals(fileHash))
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", bs.vw, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", bs.vw, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
         }
 

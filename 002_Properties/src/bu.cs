@@ -1,0 +1,21 @@
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+internal static class bu
+{
+    /// <summary>
+    /// The file's SHA-256 as lower-case hex.
+    /// </summary>
+    public static string we(string path)
+    {
+        using (SHA256 sha = SHA256.Create())
+        using (FileStream stream = File.OpenRead(path))
+        {
+            StringBuilder hex = new StringBuilder();
+            foreach (byte b in sha.ComputeHash(stream))
+                hex.Append(b.ToString("x2"));
+            return hex.ToString();
+        }
+    }
+}

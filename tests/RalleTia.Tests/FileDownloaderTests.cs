@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+public class FileDownloaderTests
+{
+    [Fact]
+    public void HashIsLowerCaseSha256Hex()
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, "abc");
+            Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", bu.we(path));
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
+    public void DialogRefusesToCloseWhileBlocked()
+    {
+        RunSta(() =>
+        {
+            using (bv dialog = new bv("x.txt", "RalleTia"))
+            {
+                dialog.Show();
+                dialog.wo(false);
+                dialog.Close();
+                Assert.True(dialog.Visible);
+                dialog.wo(true);
+                dialog.Close();
+                Assert.False(dialog.Visible);
+            }
+        });
+    }
+
+    [Fact]
+    public void DownloadSavesFileChecksHashAndClosesDialog()
+    {
+        byte[] body = new byte[300000];
+        new Random(1).NextBytes(body);
+        string hash;
+        using (SHA256 sha = SHA256.Create())
+            hash = string.Concat(sha.ComputeHash(body).Select(b => b.ToString("x2")));
+
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        new Thread(() =>
+        {
+            try
+            {
+                HttpListenerContext context = server.GetContext();
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+            catch (Exception) { }
+        }) { IsBackground = true }.Start();
+
+        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string path = Path.Combine(dir, "update.txt");
+        int boxes = 0;
+        bv dialog = null;
+        try
+        {
+            RunSta(() =>
+            {
+                dialog = new bv(path, "RalleTia");
+                DateTime deadline = DateTime.Now.AddSeconds(25);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    // The completion handler's MessageBox is the only other open form.
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToArray())
+                    {
+                        boxes++;
+                        box.Close();
+                    }
+                    if (DateTime.Now > deadline) { dialog.wo(true); dialog.Close(); }
+                };
+                timer.Start();
+                dialog.Shown += (s, e) => new FileDownloader().DownloadAsync("http://127.0.0.1:" + port + "/update.txt", path, hash, dialog);
+                dialog.ShowDialog();
+                timer.Stop();
+            });
+            Assert.Equal(body, File.ReadAllBytes(path));
+            Assert.Equal(hash, bu.we(path));
+            Assert.False(dialog.Visible);
+            Assert.Equal(1, boxes);
+        }
+        finally
+        {
+            server.Close();
+            Directory.Delete(dir, true);
+        }
+    }
+
+    private static void RunSta(Action action)
+    {
+        Exception error = null;
+        Thread thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        Assert.True(thread.Join(30000), "timed out");
+        if (error != null) throw new Exception("STA thread failed", error);
+    }
+}
