@@ -26,7 +26,7 @@ public sealed class NumberToWords
         text = string.Empty;
         // Index 0 is empty so a zero digit adds no word.
         arrayList.Add(string.Empty);
-        arrayList.Add("se");
+        arrayList.Add("satu");
         arrayList.Add("dua");
         arrayList.Add("tiga");
         arrayList.Add("empat");
@@ -45,7 +45,7 @@ public sealed class NumberToWords
                 case 2:
                     // When the tens digit is 1, the units digit to its right decides the word. 11
                     // and 10 have their own words. Other teens append "belas" to the units word
-                    // already built, so 15 gives "limabelas".
+                    // already built, so 15 gives "lima belas".
                     if (num == 1 && value.Substring(num2, 1).Equals("1"))
                     {
                         text = "sebelas";
@@ -56,7 +56,7 @@ public sealed class NumberToWords
                     }
                     else if (num == 1)
                     {
-                        text = text.Trim() + "belas";
+                        text = text.Trim() + " belas";
                     }
                     else if (num != 0)
                     {
@@ -68,7 +68,7 @@ public sealed class NumberToWords
                     // A hundreds digit of 1 uses the prefixed form instead of the table word.
                     if (num == 1)
                     {
-                        text = "se-ratus " + text + " ";
+                        text = "seratus " + text + " ";
                     }
                     else
                     {
@@ -113,13 +113,13 @@ public sealed class NumberToWords
         num2 = 0;
         num3 = 0;
         arrayList.Add(string.Empty);
-        arrayList.Add("trilyun");
-        arrayList.Add("milyar");
-        arrayList.Add("juta");
         arrayList.Add("ribu");
-        // Rounds to at most two decimals. The separators here and in the lookup below follow the
-        // current culture.
-        text = angka.ToString("#,#0.##");
+        arrayList.Add("juta");
+        arrayList.Add("milyar");
+        arrayList.Add("trilyun");
+        // Rounds to two decimals, without group separators. The decimal separator here and in the
+        // lookup below follows the current culture.
+        text = angka.ToString("#0.00");
         num5 = text.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
         if (num5 > 0)
         {
@@ -154,7 +154,7 @@ public sealed class NumberToWords
             // of through Count10.
             if (num2 == 2 && num == 1)
             {
-                text2 = "seribu" + arrayList[num2 - 1]?.ToString() + " " + text2;
+                text2 = "seribu " + text2;
             }
             else if (num != 0)
             {

@@ -11,7 +11,7 @@ public sealed class RegistryStore
     /// The flag is only stored and read back. Nothing else in this class checks it.
     /// </summary>
     private bool enabled = false;
-    private string subKeyPath = StringTable.axo(655408548);
+    private string subKeyPath = StringTable.Get(655408548);
     private RegistryKey rootKey = Registry.LocalMachine;
 
 
@@ -71,7 +71,7 @@ public sealed class RegistryStore
 
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408596) + _key.ToUpper());
+            ReportError(ex, StringTable.Get(655408596) + _key.ToUpper());
             return null;
         }
     }
@@ -90,7 +90,7 @@ public sealed class RegistryStore
         }
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408588) + _key.ToUpper());
+            ReportError(ex, StringTable.Get(655408588) + _key.ToUpper());
             return false;
         }
     }
@@ -106,15 +106,14 @@ public sealed class RegistryStore
             {
                 return true;
             }
-            // Unlike read and write, the name is not upper-cased here, although registry value
-            // names are case-insensitive. Deleting a value that does not exist throws and returns
-            // false.
-            registryKey.DeleteValue(_key);
+            // The name is upper-cased as in read and write. Deleting a value that does not exist
+            // throws and returns false.
+            registryKey.DeleteValue(_key.ToUpper());
             return true;
         }
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408612) + subKeyPath);
+            ReportError(ex, StringTable.Get(655408612) + subKeyPath);
             return false;
         }
     }
@@ -138,7 +137,7 @@ public sealed class RegistryStore
         }
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408612) + subKeyPath);
+            ReportError(ex, StringTable.Get(655408612) + subKeyPath);
             return false;
         }
     }
@@ -160,7 +159,7 @@ public sealed class RegistryStore
         }
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408413) + subKeyPath);
+            ReportError(ex, StringTable.Get(655408413) + subKeyPath);
         }
         return 0;
     }
@@ -180,7 +179,7 @@ public sealed class RegistryStore
         }
         catch (Exception ex)
         {
-            ReportError(ex, StringTable.axo(655408433) + subKeyPath);
+            ReportError(ex, StringTable.Get(655408433) + subKeyPath);
         }
         return 0;
     }
@@ -189,6 +188,6 @@ public sealed class RegistryStore
 
     private void ReportError(Exception _ex, string _hint)
     {
-        
+        Logger.WriteLog(_hint, _ex.Message);
     }
 }

@@ -6,7 +6,7 @@ static class ArrayInitializer
 {
     public static void InitializeFromHandle(Array Param, RuntimeFieldHandle Param1)
     {
-        if (dk.alo())
+        if (PartialTrustDetector.IsPartiallyTrusted())
         {
             _ = FieldInfo.GetFieldFromHandle(Param1).MetadataToken;
         }

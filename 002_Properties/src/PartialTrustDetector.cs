@@ -18,7 +18,7 @@ static class PartialTrustDetector
                 return false;
 
 
-            Assembly current = typeof(y).Assembly;
+            Assembly current = typeof(PartialTrustDetector).Assembly;
 
             Assembly securitymodule = typeof(System.Security.SecurityCriticalAttribute).Assembly;
 
