@@ -4,13 +4,13 @@ using System;
 #pragma warning disable 0169
 #pragma warning disable 0219
 
-internal sealed class ArrayElement : bj
+internal sealed class ArrayElement : TypedValue
 {
     Array array;
     long index;
 
     /// <summary>
-    /// 10 is the type code that Assign checks, so that only another ArrayElement can be assigned to
+    /// 10 is the type code that ConvertFrom checks, so that only another ArrayElement can be assigned to
     /// this one.
     /// </summary>
     public ArrayElement() : base(10)
@@ -52,16 +52,16 @@ internal sealed class ArrayElement : bj
     /// <summary>
     /// Throws ArgumentOutOfRangeException when the source's code is not 10.
     /// </summary>
-    public override Record Assign(Record source)
+    public override Record ConvertFrom(Record source)
     {
-        this.rm(source.bdo());
+        this.SetTag(source.GetTag());
 
-        if (source.rm() == 10)
+        if (source.GetKind() == 10)
         {
             var other = (ArrayElement)source;
             this.SetArray(other.GetArray());
             this.SetIndex(other.GetIndex());
-            this.qg(other.qg());
+            this.SourceType(other.SourceType());
         }
         else
         {
@@ -80,12 +80,12 @@ internal sealed class ArrayElement : bj
         var sp = new ArrayElement();
         sp.SetArray(this.array);
         sp.SetIndex(this.index);
-        sp.qg(this.qg());
-        sp.rm(this.bdo());
+        sp.SourceType(this.SourceType());
+        sp.SetTag(this.GetTag());
         return sp;
     }
 
-    public override bool IsEqual(bj other)
+    public override bool IsCompatible(TypedValue other)
     {
         var element = (ArrayElement)other;
         // Elements are equal only when they point at the same array object, not one with equal

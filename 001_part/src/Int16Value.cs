@@ -74,46 +74,46 @@ internal sealed class Int16Value : Record
 		switch (source.GetKind())
 		{
 		case 6:
-			SetValue((short)Convert.ToByte(((ByteValue)source).GetValue()));
+			SetValue((short)Convert.ToByte(((de)source).akv()));
 			break;
 		case 7:
-			SetValue((short)((SByteValue)source).GetValue());
+			SetValue((short)((l)source).id());
 			break;
 		case 2:
-			SetValue((short)((BoolValue)source).GetValue());
+			SetValue((short)((ee)source).anq());
 			break;
 		case 4:
 			SetValue(((Int16Value)source).GetValue());
 			break;
 		case 17:
-			SetValue((short)((Int64Value)source).GetValue());
+			SetValue((short)((fe)source).arw());
 			break;
 		case 23:
-			SetValue((short)((UInt64ValueBox)source).GetValue());
+			SetValue((short)((n)source).ij());
 			break;
 		case 14:
-			SetValue(Convert.ToInt16((object)((ObjectValue)source).GetValue()));
+			SetValue(Convert.ToInt16((object)((bq)source).vu()));
 			break;
 		case 0:
-			SetValue((short)((EmptyValue)source).GetValue());
+			SetValue((short)((fg)source).asd());
 			break;
 		case 3:
-			SetValue((short)((CharValue)source).GetValue());
+			SetValue((short)((t)source).jo());
 			break;
 		case 16:
 			SetValue((short)((UInt64Value)source).GetValue());
 			break;
 		case 12:
-			SetValue((short)((FloatValue)source).GetValue());
+			SetValue((short)((ea)source).anm());
 			break;
 		case 21:
-			SetValue((short)((DoubleValue)source).GetValue());
+			SetValue((short)((fb)source).arj());
 			break;
 		case 24:
-			SetValue((short)(int)((IntPtrValue)source).GetValue());
+			SetValue((short)(int)((NativeIntValue)source).GetValue());
 			break;
 		case 13:
-			SetValue(Convert.ToInt16(((StringValue)source).GetValue()));
+			SetValue(Convert.ToInt16(((ObjectValue)source).GetValue()));
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

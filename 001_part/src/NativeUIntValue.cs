@@ -46,34 +46,34 @@ internal sealed class NativeUIntValue : Record
 			SetValue(((NativeUIntValue)source).GetValue());
 			break;
 		case 7:
-			SetValue((UIntPtr)(uint)((SByteValue)source).GetValue());
+			SetValue((UIntPtr)(uint)((l)source).id());
 			break;
 		case 17:
-			SetValue((UIntPtr)(ulong)((Int64Value)source).GetValue());
+			SetValue((UIntPtr)(ulong)((fe)source).arw());
 			break;
 		case 0:
-			SetValue((UIntPtr)(uint)((EmptyValue)source).GetValue());
+			SetValue((UIntPtr)(uint)((fg)source).asd());
 			break;
 		case 3:
-			SetValue((UIntPtr)(uint)((CharValue)source).GetValue());
+			SetValue((UIntPtr)(uint)((t)source).jo());
 			break;
 		case 23:
-			SetValue((UIntPtr)(ulong)((UInt64ValueBox)source).GetValue());
+			SetValue((UIntPtr)(ulong)((n)source).ij());
 			break;
 		case 16:
 			SetValue((UIntPtr)((UInt64Value)source).GetValue());
 			break;
 		case 13:
-			SetValue((UIntPtr)((StringValue)source).GetValue());
+			SetValue((UIntPtr)((ObjectValue)source).GetValue());
 			break;
 		case 21:
-			SetValue((UIntPtr)(ulong)((DoubleValue)source).GetValue());
+			SetValue((UIntPtr)(ulong)((fb)source).arj());
 			break;
 		case 14:
-			SetValue(new UIntPtr(Convert.ToUInt64((object)((ObjectValue)source).GetValue())));
+			SetValue(new UIntPtr(Convert.ToUInt64((object)((bq)source).vu())));
 			break;
 		case 12:
-			SetValue((UIntPtr)(ulong)((FloatValue)source).GetValue());
+			SetValue((UIntPtr)(ulong)((ea)source).anm());
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

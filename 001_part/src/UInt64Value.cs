@@ -66,49 +66,49 @@ internal sealed class UInt64Value : Record
 		switch (source.GetKind())
 		{
 		case 6:
-			SetValue((ulong)Convert.ToByte(((ByteValue)source).GetValue()));
+			SetValue((ulong)Convert.ToByte(((de)source).akv()));
 			break;
 		case 7:
-			SetValue((ulong)((SByteValue)source).GetValue());
+			SetValue((ulong)((l)source).id());
 			break;
 		case 4:
 			SetValue((ulong)((Int16Value)source).GetValue());
 			break;
 		case 17:
-			SetValue((ulong)((Int64Value)source).GetValue());
+			SetValue((ulong)((fe)source).arw());
 			break;
 		case 2:
-			SetValue((ulong)((BoolValue)source).GetValue());
+			SetValue((ulong)((ee)source).anq());
 			break;
 		case 0:
-			SetValue((ulong)((EmptyValue)source).GetValue());
+			SetValue((ulong)((fg)source).asd());
 			break;
 		case 3:
-			SetValue((ulong)((CharValue)source).GetValue());
+			SetValue((ulong)((t)source).jo());
 			break;
 		case 23:
-			SetValue((ulong)((UInt64ValueBox)source).GetValue());
+			SetValue((ulong)((n)source).ij());
 			break;
 		case 16:
 			SetValue(((UInt64Value)source).GetValue());
 			break;
 		case 14:
-			SetValue(Convert.ToUInt64((object)((ObjectValue)source).GetValue()));
+			SetValue(Convert.ToUInt64((object)((bq)source).vu()));
 			break;
 		case 13:
-			SetValue(Convert.ToUInt64(((StringValue)source).GetValue()));
+			SetValue(Convert.ToUInt64(((ObjectValue)source).GetValue()));
 			break;
 		case 24:
-			SetValue((ulong)(long)((IntPtrValue)source).GetValue());
+			SetValue((ulong)(long)((NativeIntValue)source).GetValue());
 			break;
 		case 15:
 			SetValue((ulong)((NativeUIntValue)source).GetValue());
 			break;
 		case 21:
-			SetValue((ulong)((DoubleValue)source).GetValue());
+			SetValue((ulong)((fb)source).arj());
 			break;
 		case 12:
-			SetValue((ulong)((FloatValue)source).GetValue());
+			SetValue((ulong)((ea)source).anm());
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

@@ -1,6 +1,6 @@
 using System;
 
-sealed class CharValue : g
+sealed class CharValue : Record
 {
     private char value;
     public CharValue() : base(19)
@@ -13,12 +13,12 @@ sealed class CharValue : g
     {
         this.value = Param;
     }
-    public override System.Object __n1141721ee66349d24911741a() { return GetChar(); }
-    public override void __n1141721ee66349d24911741a(System.Object Param) { SetChar(System.Convert.ToChar(Param)); }
-    public override g __n1141721ee66349d24911741a (g obj)
+    public override System.Object GetBoxedValue() { return GetChar(); }
+    public override void SetBoxedValue(System.Object Param) { SetChar(System.Convert.ToChar(Param)); }
+    public override Record ConvertFrom (Record obj)
     {
-        this.ha(obj.aym());
-        switch (obj.ha())
+        this.SetTag(obj.GetTag());
+        switch (obj.GetKind())
         {
             case 6:
                 {
@@ -37,7 +37,7 @@ sealed class CharValue : g
                 }
             case 4:
                 {
-                    SetChar((char)((cp)(object)obj).aht());
+                    SetChar((char)((Int16Value)(object)obj).GetValue());
                     break;
                 }
             case 3:
@@ -47,7 +47,7 @@ sealed class CharValue : g
                 }
             case 16:
                 {
-                    SetChar((char)((ct)(object)obj).aiq());
+                    SetChar((char)((UInt64Value)(object)obj).GetValue());
                     break;
                 }
             case 0:
@@ -62,7 +62,7 @@ sealed class CharValue : g
                 }
             case 15:
                 {
-                    SetChar((char)(uint)(System.UIntPtr)((cv)(object)obj).ais());
+                    SetChar((char)(uint)(System.UIntPtr)((NativeUIntValue)(object)obj).GetValue());
                     break;
                 }
             case 13:
@@ -96,11 +96,11 @@ sealed class CharValue : g
         return this;
     }
 
-    public override g __nb73f3eaa1d12a352bb749bac ()
+    public override Record Clone ()
     {
         CharValue obj = new CharValue();
         obj.SetChar(this.GetChar());
-        obj.ha(this.aym());
+        obj.SetTag(this.GetTag());
         return obj;
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-sealed class NativeIntValue : g
+sealed class NativeIntValue : Record
 {
     private IntPtr value;
     public NativeIntValue() : base(24)
@@ -14,20 +14,20 @@ sealed class NativeIntValue : g
         this.value = Param;
     }
 
-    public override g __nb73f3eaa1d12a352bb749bac ()
+    public override Record Clone ()
     {
         NativeIntValue obj = new NativeIntValue();
         obj.SetValue(this.GetValue());
-        obj.ha(this.aym());
+        obj.SetTag(this.GetTag());
         return obj;
     }
 
-    public override System.Object __n1141721ee66349d24911741a() { return GetValue(); }
-    public override void __n1141721ee66349d24911741a(System.Object Param) { SetValue((IntPtr)Param); }
-    public override g __n1141721ee66349d24911741a (g obj)
+    public override System.Object GetBoxedValue() { return GetValue(); }
+    public override void SetBoxedValue(System.Object Param) { SetValue((IntPtr)Param); }
+    public override Record ConvertFrom (Record obj)
     {
-        this.ha(obj.aym());
-        int kind = obj.ha();
+        this.SetTag(obj.GetTag());
+        int kind = obj.GetKind();
         switch (kind)
         {
             case 24:
@@ -42,7 +42,7 @@ sealed class NativeIntValue : g
                 }
             case 4:
                 {
-                    SetValue((IntPtr)(int)((cp)(object)obj).aht());
+                    SetValue((IntPtr)(int)((Int16Value)(object)obj).GetValue());
                     break;
                 }
             case 17:
@@ -72,7 +72,7 @@ sealed class NativeIntValue : g
                 }
             case 16:
                 {
-                    SetValue((IntPtr)(long)((ct)(object)obj).aiq());
+                    SetValue((IntPtr)(long)((UInt64Value)(object)obj).GetValue());
                     break;
                 }
             case 13:

@@ -1,6 +1,6 @@
 using System;
 
-sealed class ObjectValue : g
+sealed class ObjectValue : Record
 {
     private object value;
     public ObjectValue() : base(13)
@@ -13,20 +13,20 @@ sealed class ObjectValue : g
     {
         this.value = Param;
     }
-    public override System.Object __n1141721ee66349d24911741a() { return GetValue(); }
-    public override void __n1141721ee66349d24911741a(System.Object Param) { SetValue(Param); }
-    public override g __n1141721ee66349d24911741a (g obj)
+    public override System.Object GetBoxedValue() { return GetValue(); }
+    public override void SetBoxedValue(System.Object Param) { SetValue(Param); }
+    public override Record ConvertFrom (Record obj)
     {
-        this.ha(obj.aym());
-        SetValue(obj.__n1141721ee66349d24911741a());
+        this.SetTag(obj.GetTag());
+        SetValue(obj.GetBoxedValue());
         return this;
     }
 
-    public override g __nb73f3eaa1d12a352bb749bac ()
+    public override Record Clone ()
     {
         ObjectValue obj = new ObjectValue();
         obj.SetValue(this.GetValue());
-        obj.ha(this.aym());
+        obj.SetTag(this.GetTag());
         return obj;
     }
 }

@@ -4,7 +4,7 @@ using System;
 /// Holds a value tagged with an integer type code, plus an optional source type that stays null
 /// until set.
 /// </summary>
-internal abstract class TypedValue : ValueBase {
+internal abstract class TypedValue : OpaqueValue {
     private System.Type sourceType;
 
     public abstract object GetValue();
