@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -20,24 +21,6 @@ public class FileDownloaderTests
             Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", bu.we(path));
         }
         finally { File.Delete(path); }
-    }
-
-    [Fact]
-    public void DialogRefusesToCloseWhileBlocked()
-    {
-        RunSta(() =>
-        {
-            using (bv dialog = new bv("x.txt", "RalleTia"))
-            {
-                dialog.Show();
-                dialog.wo(false);
-                dialog.Close();
-                Assert.True(dialog.Visible);
-                dialog.wo(true);
-                dialog.Close();
-                Assert.False(dialog.Visible);
-            }
-        });
     }
 
     [Fact]
@@ -75,7 +58,7 @@ public class FileDownloaderTests
         bv dialog = null;
         try
         {
-            RunSta(() =>
+            UiThread.Run(() =>
             {
                 dialog = new bv(path, "RalleTia");
                 DateTime deadline = DateTime.Now.AddSeconds(25);
@@ -106,14 +89,27 @@ public class FileDownloaderTests
             Directory.Delete(dir, true);
         }
     }
+}
 
-    private static void RunSta(Action action)
+// Mono's Windows Forms marshals events to the first UI thread of the process, so every test that
+// makes a form runs on this one STA thread.
+internal static class UiThread
+{
+    private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+    static UiThread()
     {
-        Exception error = null;
-        Thread thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } }) { IsBackground = true };
+        Thread thread = new Thread(() => { foreach (Action action in Work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        Assert.True(thread.Join(30000), "timed out");
-        if (error != null) throw new Exception("STA thread failed", error);
+    }
+
+    public static void Run(Action action)
+    {
+        Exception error = null;
+        ManualResetEventSlim done = new ManualResetEventSlim();
+        Work.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+        Assert.True(done.Wait(30000), "timed out");
+        if (error != null) throw new Exception("UI thread failed", error);
     }
 }

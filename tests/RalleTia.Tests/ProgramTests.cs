@@ -225,7 +225,7 @@ public sealed class ProgramTests : IDisposable
     public void MainWindowShowsServerStatus()
     {
         string first = null, second = null;
-        Thread thread = new Thread(() =>
+        UiThread.Run(() =>
         {
             FieldInfo label = typeof(MainForm).GetField("statusLabel", BindingFlags.NonPublic | BindingFlags.Instance);
             using (MainForm form = new MainForm())
@@ -240,9 +240,6 @@ public sealed class ProgramTests : IDisposable
             }
             running.Stop();
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(30000));
         Assert.Equal(string.Empty, first);
         Assert.NotEqual(string.Empty, second);
         Assert.Equal(ed.ano(), second);
