@@ -15,7 +15,6 @@ internal sealed class Database
     private const string FileName = "database.sqlite";
 
     private string path;
-    private ConfigFile.PCType commandType;
     private string table = string.Empty;
     private readonly List<KeyValuePair<string, object>> columns = new List<KeyValuePair<string, object>>();
     private readonly StringBuilder conditions = new StringBuilder();
@@ -76,9 +75,11 @@ internal sealed class Database
         this.commandText = string.Empty;
     }
 
+    /// <summary>
+    /// Update is the one kind of command there is, so ExecQueue always builds an UPDATE.
+    /// </summary>
     public void BeginCommand(ConfigFile.PCType type, string table)
     {
-        this.commandType = type;
         this.table = table;
     }
 

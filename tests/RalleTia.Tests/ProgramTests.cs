@@ -17,7 +17,7 @@ using Xunit;
 
 // The start, the routes and the main window, with PORT and PRINTER set in the registry. The
 // hidden strings read as their ids under the StringTable stand-in, so the receipt request's field
-// and JSON keys are ids here.
+// and JSON keys are ids here, and ToBase64Url keeps the padding (its padding string is an id too).
 public sealed class ProgramTests : IDisposable
 {
     private static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
@@ -51,12 +51,6 @@ public sealed class ProgramTests : IDisposable
     {
         NameValueCollection form = new NameValueCollection { { field, value } };
         return JObject.Parse(Encoding.UTF8.GetString(new WebClient().UploadValues("http://127.0.0.1:" + port + "/x/" + route, form)));
-    }
-
-    private static string Base64Url(string json)
-    {
-        // Padding is kept: under the stand-in the padding strings that FromBase64Url adds are ids.
-        return Convert.ToBase64String(Encoding.UTF8.GetBytes(json)).Replace('+', '-').Replace('/', '_');
     }
 
     private static int LogLines()
@@ -114,7 +108,7 @@ public sealed class ProgramTests : IDisposable
         server.Start();
         try
         {
-            Assert.Equal(0, (int)Post("assyscanlist", "655403450", Base64Url(request))["error"]);
+            Assert.Equal(0, (int)Post("assyscanlist", "655403450", UrlBase64Encoder.ToBase64Url(request))["error"]);
             string printed = string.Empty;
             for (int i = 0; i < 100 && printed.Split(new[] { "second" }, StringSplitOptions.None).Length < 3; i++)
             {
@@ -128,7 +122,7 @@ public sealed class ProgramTests : IDisposable
             int lines = LogLines();
             Assert.Equal("655403433", (string)Post("assyscanlist", "655403450", "%%%")["message"]);
             Assert.Equal("655403515", (string)Post("assyscanlist", "655403450", "")["message"]);
-            JObject noDetail = Post("assyscanlist", "655403450", Base64Url("{\"655403281\":[]}"));
+            JObject noDetail = Post("assyscanlist", "655403450", UrlBase64Encoder.ToBase64Url("{\"655403281\":[]}"));
             Assert.Equal(-1, (int)noDetail["error"]);
             Assert.Equal("655409062", (string)noDetail["message"]);
             Assert.Equal(lines + 3, LogLines());
@@ -149,7 +143,7 @@ public sealed class ProgramTests : IDisposable
             Assert.Equal("[]", (string)JObject.Parse(Get("picking-request-list"))["data"]);
 
             string order = "{\"salesorder\":[{\"sales_order_no\":\"SO-1\",\"branch_id\":\"B1\",\"note\":\"n\",\"print_zero_price\":true}]}";
-            Assert.Equal(0, (int)Post("picking-request", "salesorderjson", Base64Url(order))["error"]);
+            Assert.Equal(0, (int)Post("picking-request", "salesorderjson", UrlBase64Encoder.ToBase64Url(order))["error"]);
             Assert.Equal(-1, (int)Post("picking-request", "salesorderjson", "%%%")["error"]);
 
             Database database = new PrinterInitializer().Database;
