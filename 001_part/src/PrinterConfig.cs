@@ -6,7 +6,7 @@ using System.IO;
 /// </summary>
 internal static class PrinterConfig
 {
-    public const string ban = "RalleTia";
+    public const string ban = "PrintServer";
 
     public const int DefaultPort = 8080;
 

@@ -60,7 +60,7 @@ public class FileDownloaderTests
         {
             UiThread.Run(() =>
             {
-                dialog = new bv(path, "RalleTia");
+                dialog = new bv(path, "PrintServer");
                 DateTime deadline = DateTime.Now.AddSeconds(25);
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>

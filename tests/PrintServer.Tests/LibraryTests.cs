@@ -31,7 +31,7 @@ public class LibraryTests
     public void RegistryStoreWritesReadsCountsAndDeletesByUpperCaseName()
     {
         var store = new RegistryStore();
-        store.SetSubKeyPath(@"SOFTWARE\RalleTiaTest_" + Guid.NewGuid().ToString("N"));
+        store.SetSubKeyPath(@"SOFTWARE\PrintServerTest_" + Guid.NewGuid().ToString("N"));
         try
         {
             Assert.True(store.WriteValue("port", "8080"));
