@@ -22,7 +22,7 @@ sealed class CharValue : Record
         {
             case 6:
                 {
-                    SetChar(System.Convert.ToChar(((de)(object)obj).akv()));
+                    SetChar((char)System.Convert.ToByte(((de)(object)obj).akv()));
                     break;
                 }
             case 17:

@@ -14,14 +14,14 @@ sealed class de : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return akv(); }
-    public override void SetBoxedValue(System.Object Param) { akv(System.Convert.ToBoolean(Param)); }
+    public override void SetBoxedValue(System.Object Param) { akv(Cast<bool>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 6)
             akv(((de)obj).akv());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            akv(System.Convert.ToBoolean(other));
+            akv(Cast<bool>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

@@ -14,14 +14,14 @@ sealed class ea : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return anm(); }
-    public override void SetBoxedValue(System.Object Param) { anm(System.Convert.ToDouble(Param)); }
+    public override void SetBoxedValue(System.Object Param) { anm(Cast<double>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 12)
             anm(((ea)obj).anm());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            anm(System.Convert.ToDouble(other));
+            anm(Cast<double>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

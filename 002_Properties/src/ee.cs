@@ -14,14 +14,14 @@ sealed class ee : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return anq(); }
-    public override void SetBoxedValue(System.Object Param) { anq(System.Convert.ToSByte(Param)); }
+    public override void SetBoxedValue(System.Object Param) { anq(Cast<sbyte>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 2)
             anq(((ee)obj).anq());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            anq(System.Convert.ToSByte(other));
+            anq(Cast<sbyte>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

@@ -14,14 +14,14 @@ sealed class fb : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return arj(); }
-    public override void SetBoxedValue(System.Object Param) { arj(System.Convert.ToSingle(Param)); }
+    public override void SetBoxedValue(System.Object Param) { arj(Cast<float>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 21)
             arj(((fb)obj).arj());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            arj(System.Convert.ToSingle(other));
+            arj(Cast<float>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

@@ -14,14 +14,14 @@ sealed class fe : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return arw(); }
-    public override void SetBoxedValue(System.Object Param) { arw(System.Convert.ToInt32(Param)); }
+    public override void SetBoxedValue(System.Object Param) { arw(Cast<int>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 17)
             arw(((fe)obj).arw());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            arw(System.Convert.ToInt32(other));
+            arw(Cast<int>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

@@ -14,14 +14,14 @@ sealed class fg : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return asd(); }
-    public override void SetBoxedValue(System.Object Param) { asd(System.Convert.ToUInt16(Param)); }
+    public override void SetBoxedValue(System.Object Param) { asd(Cast<ushort>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 0)
             asd(((fg)obj).asd());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            asd(System.Convert.ToUInt16(other));
+            asd(Cast<ushort>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

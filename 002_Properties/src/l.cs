@@ -14,14 +14,14 @@ sealed class l : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return id(); }
-    public override void SetBoxedValue(System.Object Param) { id(System.Convert.ToByte(Param)); }
+    public override void SetBoxedValue(System.Object Param) { id(Cast<byte>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 7)
             id(((l)obj).id());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            id(System.Convert.ToByte(other));
+            id(Cast<byte>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

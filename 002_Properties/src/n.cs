@@ -14,14 +14,14 @@ sealed class n : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return ij(); }
-    public override void SetBoxedValue(System.Object Param) { ij(System.Convert.ToInt64(Param)); }
+    public override void SetBoxedValue(System.Object Param) { ij(Cast<long>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 23)
             ij(((n)obj).ij());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            ij(System.Convert.ToInt64(other));
+            ij(Cast<long>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

@@ -14,14 +14,14 @@ sealed class t : Record
         this.value = Param;
     }
     public override System.Object GetBoxedValue() { return jo(); }
-    public override void SetBoxedValue(System.Object Param) { jo(System.Convert.ToUInt32(Param)); }
+    public override void SetBoxedValue(System.Object Param) { jo(Cast<uint>(Param)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());
         if (obj.GetKind() == 3)
             jo(((t)obj).jo());
         else if (!(obj is OpaqueValue) && obj.GetBoxedValue() is IConvertible other)
-            jo(System.Convert.ToUInt32(other));
+            jo(Cast<uint>(other));
         else
             throw new ArgumentOutOfRangeException();
         return this;

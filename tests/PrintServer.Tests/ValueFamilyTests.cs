@@ -58,6 +58,16 @@ public class ValueFamilyTests
     [InlineData(0, 19, 'A', "65")]
     [InlineData(14, 14, DayOfWeek.Sunday, "Sunday")]
     [InlineData(1, 1, 5, "5")]
+    [InlineData(17, 12, 3.7, "3")]
+    [InlineData(3, 17, -1, "4294967295")]
+    [InlineData(2, 4, (short)200, "-56")]
+    [InlineData(7, 4, (short)-1, "255")]
+    [InlineData(0, 4, (short)-1, "65535")]
+    [InlineData(23, 16, ulong.MaxValue, "-1")]
+    [InlineData(12, 19, 'A', "65")]
+    [InlineData(6, 19, 'A', "True")]
+    [InlineData(21, 19, 'A', "65")]
+    [InlineData(19, 6, true, "\u0001")]
     public void ConvertFromTakesOtherKindsAndTheirTag(int kind, int sourceKind, object value, string expected)
     {
         var source = Make(sourceKind, value);
@@ -66,6 +76,20 @@ public class ValueFamilyTests
         Assert.Same(target, target.ConvertFrom(source));
         Assert.Equal(expected, target.GetBoxedValue().ToString());
         Assert.Equal(5, target.GetTag());
+    }
+
+    // The kinds convert a boxed value as a C# cast does, like ConvertFrom.
+    [Theory]
+    [InlineData(17, 3.7, "3")]
+    [InlineData(17, -3.7, "-3")]
+    [InlineData(3, -1, "4294967295")]
+    [InlineData(2, 200, "-56")]
+    [InlineData(12, 'A', "65")]
+    [InlineData(7, true, "1")]
+    [InlineData(23, "12", "12")]
+    public void SetBoxedValueCastsAsTheFirstKindsDo(int kind, object value, string expected)
+    {
+        Assert.Equal(expected, Make(kind, value).GetBoxedValue().ToString());
     }
 
     [Theory]
