@@ -96,7 +96,8 @@ internal sealed class BitmapConverter
         binaryWriter.Write((byte)30);
         binaryWriter.Flush();
         byte[] array = memoryStream.ToArray();
-        return text + Encoding.Default.GetString(array);
+        // ISO-8859-1 maps every byte to the char of the same code, so the raster bytes pass unchanged.
+        return text + Encoding.GetEncoding(28591).GetString(array);
     }
 
     public MonoBitmap ToMonoBitmap(Image image)
@@ -149,7 +150,7 @@ internal sealed class BitmapConverter
             MonoBitmap mono = new MonoBitmap();
             int threshold = 127;
             int index = 0;
-            double scale = 380.0 / (double)bitmap.Width;
+            double scale = this.width / (double)bitmap.Width;
             int scaledHeight = (int)((double)bitmap.Height * scale);
             int scaledWidth = (int)((double)bitmap.Width * scale);
             BitArray bitArray = new BitArray(scaledWidth * scaledHeight);

@@ -85,7 +85,15 @@ internal sealed class ReceiptPrinter
                         string item = JsonTokenConverter.TokenToString(((JObject)jtoken)[StringTable.Get(655409119)]);
                         this.lines.Add(item);
                     }
-                    this.PrintAll();
+                    try
+                    {
+                        this.PrintAll().GetAwaiter().GetResult();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.WriteLog(StringTable.Get(655403509), ex.Message);
+                        return ResultFactory.GetStringResponse(-1, ex.Message, string.Empty);
+                    }
                     result = ResultFactory.GetStringResponse(0, StringTable.Get(655409093), string.Empty);
                 }
             }
@@ -125,6 +133,7 @@ internal sealed class ReceiptPrinter
             converter.SetWidth((double)(this.imageWidth));
             Image image = this.DecodeImage(this.imageData);
             string text = converter.ConvertImage(image);
+            image.Dispose();
             data = data + text + StringTable.Get(655404351);
         }
         foreach (object obj in this.lines)

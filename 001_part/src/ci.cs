@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 /// <summary>
 /// The channel to the printer: on Windows a shared printer's path, elsewhere a file that takes
-/// the raw bytes.
+/// the raw bytes, one byte a char as BitmapConverter made them.
 /// </summary>
 internal sealed class ci
 {
@@ -17,7 +17,7 @@ internal sealed class ci
 
     public async Task bdr(string data)
     {
-        byte[] bytes = Encoding.Default.GetBytes(data);
+        byte[] bytes = Encoding.GetEncoding(28591).GetBytes(data);
         using (FileStream stream = new FileStream(this.printer, FileMode.Append, FileAccess.Write, FileShare.ReadWrite, 4096, true))
         {
             await stream.WriteAsync(bytes, 0, bytes.Length);

@@ -108,15 +108,11 @@ public sealed class ProgramTests : IDisposable
         server.Start();
         try
         {
+            // The receipt is printed before the answer, its raster bytes unchanged (the 8 x 8 image is all black).
             Assert.Equal(0, (int)Post("assyscanlist", "655403450", UrlBase64Encoder.ToBase64Url(request))["error"]);
-            string printed = string.Empty;
-            for (int i = 0; i < 100 && printed.Split(new[] { "second" }, StringSplitOptions.None).Length < 3; i++)
-            {
-                Thread.Sleep(100);
-                printed = File.ReadAllText(printer, Encoding.Default);
-            }
+            string printed = File.ReadAllText(printer, Encoding.GetEncoding(28591));
             Assert.StartsWith("\u001b@", printed);
-            Assert.Contains("\u001b*!\u0008\0", printed);
+            Assert.Contains("\u001b*!\u0008\0\u00ff\0\0", printed);
             Assert.Equal(3, printed.Split(new[] { "Hi655404351655404351first655404351second" }, StringSplitOptions.None).Length);
 
             int lines = LogLines();
@@ -126,6 +122,10 @@ public sealed class ProgramTests : IDisposable
             Assert.Equal(-1, (int)noDetail["error"]);
             Assert.Equal("655409062", (string)noDetail["message"]);
             Assert.Equal(lines + 3, LogLines());
+
+            // A printer that cannot be written is an error, not a success.
+            store.WriteValue("PRINTER", Path.Combine(Base, "missing", "printer.prn"));
+            Assert.Equal(-1, (int)Post("assyscanlist", "655403450", UrlBase64Encoder.ToBase64Url(request))["error"]);
         }
         finally
         {
