@@ -53,9 +53,10 @@ internal sealed class HttpServer
                     ThreadPool.QueueUserWorkItem((c) =>
                     {
                         var r = c as HttpListenerContext;
+                        string response = null;
                         try
                         {
-                            string response = responderMethod(r.Request);
+                            response = responderMethod(r.Request);
                             byte[] buf = Encoding.UTF8.GetBytes(response);
                             r.Response.ContentType = StringTable.Get(655407691);
                             r.Response.AddHeader(StringTable.Get(655393840), DateTime.Now.ToString(StringTable.Get(655393829)));
@@ -64,8 +65,14 @@ internal sealed class HttpServer
                             r.Response.ContentLength64 = buf.Length;
                             r.Response.OutputStream.Write(buf, 0, buf.Length);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            // A responder that fails answers 500; once its answer is being sent, the status can no longer change.
+                            Logger.WriteLog(r.Request.Url.AbsolutePath, ex.Message);
+                            if (response == null)
+                            {
+                                r.Response.StatusCode = 500;
+                            }
                             return;
                         }
                         finally

@@ -105,7 +105,7 @@ public sealed class JsonBuilder
             rc = 1;
         }
 
-        if (v == null)
+        if (rc == 0 && v == null)
         {
             rc = 2;
         }

@@ -8,36 +8,38 @@ internal sealed class NetworkAddressHelper
 {
 	public static PhysicalAddress GetLocalMacAddress(string host)
 	{
-		TcpClient tcpClient = new TcpClient();
-		tcpClient.Client.Connect(new IPEndPoint(Dns.GetHostAddresses(host)[0], 80));
-		while (!tcpClient.Connected)
+		using (TcpClient tcpClient = new TcpClient())
 		{
-			Thread.Sleep(500);
-		}
-		IPAddress address = ((IPEndPoint)tcpClient.Client.LocalEndPoint).Address;
-		tcpClient.Client.Disconnect(reuseSocket: false);
-		NetworkInterface[] allNetworkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
-		tcpClient.Close();
-		if (allNetworkInterfaces.Length != 0)
-		{
-			NetworkInterface[] array = allNetworkInterfaces;
-			foreach (NetworkInterface networkInterface in array)
+			tcpClient.Client.Connect(new IPEndPoint(Dns.GetHostAddresses(host)[0], 80));
+			while (!tcpClient.Connected)
 			{
-				UnicastIPAddressInformationCollection unicastAddresses = networkInterface.GetIPProperties().UnicastAddresses;
-				if (unicastAddresses == null || unicastAddresses.Count <= 0)
+				Thread.Sleep(500);
+			}
+			IPAddress address = ((IPEndPoint)tcpClient.Client.LocalEndPoint).Address;
+			tcpClient.Client.Disconnect(reuseSocket: false);
+			NetworkInterface[] allNetworkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
+			tcpClient.Close();
+			if (allNetworkInterfaces.Length != 0)
+			{
+				NetworkInterface[] array = allNetworkInterfaces;
+				foreach (NetworkInterface networkInterface in array)
 				{
-					continue;
-				}
-				for (int index = 0; index < unicastAddresses.Count; index++)
-				{
-					if (unicastAddresses[index].Address.Equals(address))
+					UnicastIPAddressInformationCollection unicastAddresses = networkInterface.GetIPProperties().UnicastAddresses;
+					if (unicastAddresses == null || unicastAddresses.Count <= 0)
 					{
-						return networkInterface.GetPhysicalAddress();
+						continue;
+					}
+					for (int index = 0; index < unicastAddresses.Count; index++)
+					{
+						if (unicastAddresses[index].Address.Equals(address))
+						{
+							return networkInterface.GetPhysicalAddress();
+						}
 					}
 				}
 			}
+			return null;
 		}
-		return null;
 	}
 
 	public static string GetLocalIpAddress(string host)
@@ -55,6 +57,10 @@ internal sealed class NetworkAddressHelper
 		}
 		catch (Exception)
 		{
+		}
+		finally
+		{
+			tcpClient.Close();
 		}
 		return result;
 	}

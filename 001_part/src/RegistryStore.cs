@@ -56,7 +56,7 @@ public sealed class RegistryStore
 
     public string ReadValue(string _key)
     {
-        // Returns null when the subkey does not exist. The key handle opened here is not disposed.
+        // Returns null when the subkey does not exist. The key handle opened here is closed after the read.
         var registryKey = rootKey.OpenSubKey(subKeyPath);
         if (registryKey == null)
         {
@@ -74,6 +74,10 @@ public sealed class RegistryStore
             ReportError(ex, StringTable.Get(655408596) + _key.ToUpper());
             return null;
         }
+        finally
+        {
+            registryKey.Close();
+        }
     }
 
     //-----------------------------------------
@@ -84,8 +88,10 @@ public sealed class RegistryStore
         {
             // CreateSubKey creates the path when it is missing, so a write never fails just
             // because the key does not exist yet.
-            var registryKey = rootKey.CreateSubKey(subKeyPath);
-            registryKey.SetValue(_key.ToUpper(), _value);
+            using (var registryKey = rootKey.CreateSubKey(subKeyPath))
+            {
+                registryKey.SetValue(_key.ToUpper(), _value);
+            }
             return true;
         }
         catch (Exception ex)
@@ -101,15 +107,17 @@ public sealed class RegistryStore
     {
         try
         {
-            var registryKey = rootKey.CreateSubKey(subKeyPath);
-            if (registryKey == null)
+            using (var registryKey = rootKey.CreateSubKey(subKeyPath))
             {
+                if (registryKey == null)
+                {
+                    return true;
+                }
+                // The name is upper-cased as in read and write. Deleting a value that does not exist
+                // throws and returns false.
+                registryKey.DeleteValue(_key.ToUpper());
                 return true;
             }
-            // The name is upper-cased as in read and write. Deleting a value that does not exist
-            // throws and returns false.
-            registryKey.DeleteValue(_key.ToUpper());
-            return true;
         }
         catch (Exception ex)
         {
@@ -131,6 +139,7 @@ public sealed class RegistryStore
 
             if (rkey != null)
             {
+                rkey.Close();
                 root.DeleteSubKeyTree(subKeyPath);
             }
             return true;
@@ -148,14 +157,16 @@ public sealed class RegistryStore
     {
         try
         {
-            var registryKey = rootKey.OpenSubKey(subKeyPath);
-            if (registryKey != null)
+            using (var registryKey = rootKey.OpenSubKey(subKeyPath))
             {
-                // Both count methods return 0 when the key is missing and also when an error
-                // occurs, so the caller cannot tell those cases apart.
-                return registryKey.SubKeyCount;
+                if (registryKey != null)
+                {
+                    // Both count methods return 0 when the key is missing and also when an error
+                    // occurs, so the caller cannot tell those cases apart.
+                    return registryKey.SubKeyCount;
+                }
+                return 0;
             }
-            return 0;
         }
         catch (Exception ex)
         {
@@ -170,12 +181,14 @@ public sealed class RegistryStore
     {
         try
         {
-            var registryKey = rootKey.OpenSubKey(subKeyPath);
-            if (registryKey != null)
+            using (var registryKey = rootKey.OpenSubKey(subKeyPath))
             {
-                return registryKey.ValueCount;
+                if (registryKey != null)
+                {
+                    return registryKey.ValueCount;
+                }
+                return 0;
             }
-            return 0;
         }
         catch (Exception ex)
         {

@@ -77,7 +77,7 @@ internal sealed class ReportBuilder
 
         this.itemList = new ArrayList();
         JArray jArray;
-        if (JsonBuilder.ParseArray(this.payload, "salesorder", out jArray) != 0)
+        if (JsonBuilder.ParseArray(this.payload, "salesorder", out jArray) != 0 || jArray.Count == 0)
         {
             message = "Deserialisasi ke objek JSON gagal";
             Logger.WriteLog("Convert to ja", message);
@@ -85,7 +85,7 @@ internal sealed class ReportBuilder
         }
 
         // Every element overwrites the same fields, so only the last sales order's values are
-        // stored. An empty array leaves them empty, and every update below still runs.
+        // stored. An empty array is refused above, so the stored settings stay.
         foreach (JObject item in jArray)
         {
             this.salesOrderNo = JsonTokenConverter.TokenToString(item["sales_order_no"]);

@@ -15,7 +15,10 @@ internal sealed class RequestRouter
         new ReportBuilder();
         string query = req.Url.Query;
         string text2 = string.Empty;
-        text2 = new StreamReader(req.InputStream).ReadToEnd();
+        using (StreamReader reader = new StreamReader(req.InputStream))
+        {
+            text2 = reader.ReadToEnd();
+        }
         // Receives the query string and the whole body before dispatch, for every route including
         // unknown ones.
         PayloadEncoder.Login(query, text2);

@@ -78,6 +78,11 @@ internal static class TypeMatcher
 				{
 					score += argumentScore;
 				}
+				else if (!genericArguments[i].IsGenericParameter && !genericArguments2[i].IsGenericParameter)
+				{
+					score = 0;
+					return false;
+				}
 			}
 		}
 		else if (left != right)

@@ -30,8 +30,10 @@ public sealed class WindowsServiceInstaller : Installer
     /// </summary>
     private void serviceInstaller1_AfterInstall(object sender, InstallEventArgs e)
     {
-        var ServiceController = new ServiceController(ServiceInstallerPart.ServiceName);
-        ServiceController.Start();
+        using (var ServiceController = new ServiceController(ServiceInstallerPart.ServiceName))
+        {
+            ServiceController.Start();
+        }
     }
 
     protected override void Dispose(bool disposing)

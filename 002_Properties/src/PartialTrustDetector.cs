@@ -34,9 +34,9 @@ static class PartialTrustDetector
                 else
                 {
                     Type type = obj.GetType();
-                    if (type.Assembly == securitymodule && "System.Security.SecurityTransparentAttribute".Equals(type.FullName, StringComparison.Ordinal))
+                    if (type.Assembly == securitymodule && "System.Security.SecurityRulesAttribute".Equals(type.FullName, StringComparison.Ordinal))
                     {
-                        if ((byte)type.GetProperty("Level").GetValue(obj, null) != 2)
+                        if ((byte)type.GetProperty("RuleSet").GetValue(obj, null) != 2)
                         {
                             return false;
                         }
