@@ -40,7 +40,8 @@ sealed class FileDownloader
     {
         double bytesIn = double.Parse(e.BytesReceived.ToString());
         double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
-        double percentage = (bytesIn / totalBytes * 100);
+        // Without a content length the total is -1 (or 0), so the percentage stays 0.
+        double percentage = totalBytes > 0 ? (bytesIn / totalBytes * 100) : 0;
 
         this.downloadDialog.wm.Value = int.Parse(Math.Truncate(percentage).ToString());
         this.downloadDialog.wn.Text = "Завантажили: " + ((bytesIn / 1024)).ToString("0.00") + " КБ із " + ((totalBytes / 1024)).ToString("0.00") + " КБ. (" + percentage.ToString("0.00") + "%)";
@@ -50,6 +51,7 @@ sealed class FileDownloader
 
     private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
+        this.webClient.Dispose();
         this.downloadDialog.wo(true);
         this.downloadDialog.Close();
 
@@ -71,8 +73,9 @@ sealed class FileDownloader
                 StartInfo = { FileName = this.downloadDialog.wo() }
             }.Start();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            _ = MessageBox.Show(ex.Message, PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 

@@ -23,8 +23,10 @@ public class FileDownloaderTests
         finally { File.Delete(path); }
     }
 
-    [Fact]
-    public void DownloadSavesFileChecksHashAndClosesDialog()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)] // no content length: the progress has no total
+    public void DownloadSavesFileChecksHashAndClosesDialog(bool chunked)
     {
         byte[] body = new byte[300000];
         new Random(1).NextBytes(body);
@@ -39,13 +41,18 @@ public class FileDownloaderTests
         HttpListener server = new HttpListener();
         server.Prefixes.Add("http://127.0.0.1:" + port + "/");
         server.Start();
+        // The second half is sent once the dialog shows the progress of the first.
+        ManualResetEventSlim progressShown = new ManualResetEventSlim();
         new Thread(() =>
         {
             try
             {
                 HttpListenerContext context = server.GetContext();
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
+                if (chunked) context.Response.SendChunked = true;
+                else context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length / 2);
+                if (progressShown.Wait(10000))
+                    context.Response.OutputStream.Write(body, body.Length / 2, body.Length - body.Length / 2);
                 context.Response.Close();
             }
             catch (Exception) { }
@@ -65,7 +72,8 @@ public class FileDownloaderTests
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    // The completion handler's MessageBox is the only other open form.
+                    if (dialog.wn.Text.StartsWith("Завантажили: ")) progressShown.Set();
+                    // The completion handler's MessageBoxes are the only other open forms.
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToArray())
                     {
                         boxes++;
@@ -81,7 +89,8 @@ public class FileDownloaderTests
             Assert.Equal(body, File.ReadAllBytes(path));
             Assert.Equal(hash, bu.we(path));
             Assert.False(dialog.Visible);
-            Assert.Equal(1, boxes);
+            // The success message, then the error of the installer's start: a downloaded file is not executable here.
+            Assert.Equal(2, boxes);
         }
         finally
         {
