@@ -1,6 +1,6 @@
 using System;
 
-// Stand-in for the code-virtualisation entry (ScriptHost in 001_part, dn in 002_Properties) that
+// Stand-in for the code-virtualisation entry (ScriptHost, also called dn) that
 // runs method bodies hidden in a resource. Those bodies are not decoded or rebuilt here: Invoke
 // refuses every call, naming the key it was asked for.
 internal sealed class ScriptHost

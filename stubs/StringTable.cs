@@ -1,5 +1,5 @@
-// Stand-in for the program's hidden string table (StringTable.axo in 001_part, EncodedStrings.Get
-// in 002_Properties). The real table hides the program's strings from a reader; it is not decoded
+// Stand-in for the program's hidden string table (StringTable, also called
+// EncodedStrings). The real table hides the program's strings from a reader; it is not decoded
 // here and no plain text takes its place: Get answers the id's own digits.
 internal static class StringTable
 {
