@@ -22,37 +22,37 @@ sealed class CharValue : Record
         {
             case 6:
                 {
-                    SetChar((char)System.Convert.ToByte(((de)(object)obj).akv()));
+                    SetChar((char)System.Convert.ToByte(((BooleanValue)obj).GetValue()));
                     break;
                 }
             case 17:
                 {
-                    SetChar((char)((fe)(object)obj).arw());
+                    SetChar((char)((Int32Value)obj).GetValue());
                     break;
                 }
             case 23:
                 {
-                    SetChar((char)((n)(object)obj).ij());
+                    SetChar((char)((Int64Value)obj).GetValue());
                     break;
                 }
             case 4:
                 {
-                    SetChar((char)((Int16Value)(object)obj).GetValue());
+                    SetChar((char)((Int16Value)obj).GetValue());
                     break;
                 }
             case 3:
                 {
-                    SetChar((char)((t)(object)obj).jo());
+                    SetChar((char)((UInt32Value)obj).GetValue());
                     break;
                 }
             case 16:
                 {
-                    SetChar((char)((UInt64Value)(object)obj).GetValue());
+                    SetChar((char)((UInt64Value)obj).GetValue());
                     break;
                 }
             case 0:
                 {
-                    SetChar((char)((fg)(object)obj).asd());
+                    SetChar((char)((UInt16Value)obj).GetValue());
                     break;
                 }
             case 24:
@@ -62,7 +62,7 @@ sealed class CharValue : Record
                 }
             case 15:
                 {
-                    SetChar((char)(uint)(System.UIntPtr)((NativeUIntValue)(object)obj).GetValue());
+                    SetChar((char)(uint)((NativeUIntValue)obj).GetValue());
                     break;
                 }
             case 13:
@@ -72,12 +72,12 @@ sealed class CharValue : Record
                 }
             case 2:
                 {
-                    SetChar((char)((ee)(object)obj).anq());
+                    SetChar((char)((SByteValue)obj).GetValue());
                     break;
                 }
             case 7:
                 {
-                    SetChar((char)((l)(object)obj).id());
+                    SetChar((char)((ByteValue)obj).GetValue());
                     break;
                 }
             case 19:
@@ -87,7 +87,7 @@ sealed class CharValue : Record
                 }
             case 14:
                 {
-                    SetChar(System.Convert.ToChar((object)((bq)(object)obj).vu()));
+                    SetChar(System.Convert.ToChar(((EnumValue)obj).GetValue()));
                     break;
                 }
             default:

@@ -76,7 +76,7 @@ sealed class FormatSettings: IEquatable<FormatSettings>
             return true;
         }
 
-        if (((object)left == null) || ((object)right == null))
+        if (left == null || right == null)
         {
             return false;
         }

@@ -74,40 +74,40 @@ internal sealed class Int16Value : Record
 		switch (source.GetKind())
 		{
 		case 6:
-			SetValue((short)Convert.ToByte(((de)source).akv()));
+			SetValue((short)Convert.ToByte(((BooleanValue)source).GetValue()));
 			break;
 		case 7:
-			SetValue((short)((l)source).id());
+			SetValue((short)((ByteValue)source).GetValue());
 			break;
 		case 2:
-			SetValue((short)((ee)source).anq());
+			SetValue((short)((SByteValue)source).GetValue());
 			break;
 		case 4:
 			SetValue(((Int16Value)source).GetValue());
 			break;
 		case 17:
-			SetValue((short)((fe)source).arw());
+			SetValue((short)((Int32Value)source).GetValue());
 			break;
 		case 23:
-			SetValue((short)((n)source).ij());
+			SetValue((short)((Int64Value)source).GetValue());
 			break;
 		case 14:
-			SetValue(Convert.ToInt16((object)((bq)source).vu()));
+			SetValue(Convert.ToInt16(((EnumValue)source).GetValue()));
 			break;
 		case 0:
-			SetValue((short)((fg)source).asd());
+			SetValue((short)((UInt16Value)source).GetValue());
 			break;
 		case 3:
-			SetValue((short)((t)source).jo());
+			SetValue((short)((UInt32Value)source).GetValue());
 			break;
 		case 16:
 			SetValue((short)((UInt64Value)source).GetValue());
 			break;
 		case 12:
-			SetValue((short)((ea)source).anm());
+			SetValue((short)((DoubleValue)source).GetValue());
 			break;
 		case 21:
-			SetValue((short)((fb)source).arj());
+			SetValue((short)((SingleValue)source).GetValue());
 			break;
 		case 24:
 			SetValue((short)(int)((NativeIntValue)source).GetValue());

@@ -6,7 +6,7 @@ public sealed class JsonTokenConverter
 	public static string TokenToString(JToken token)
 	{
 		string text = string.Empty;
-		if ((object)token != null)
+		if (token != null)
 		{
 			try
 			{
@@ -26,7 +26,7 @@ public sealed class JsonTokenConverter
 	public static double TokenToDouble(JToken token)
 	{
 		double result = 0.0;
-		if ((object)token != null)
+		if (token != null)
 		{
 			try
 			{
@@ -42,7 +42,7 @@ public sealed class JsonTokenConverter
 	public static int TokenToInt32(JToken token)
 	{
 		int result = 0;
-		if ((object)token != null)
+		if (token != null)
 		{
 			try
 			{
@@ -58,7 +58,7 @@ public sealed class JsonTokenConverter
 	public static long TokenToInt64(JToken token)
 	{
 		long result = 0L;
-		if ((object)token != null)
+		if (token != null)
 		{
 			try
 			{
@@ -74,7 +74,7 @@ public sealed class JsonTokenConverter
 	public static bool TokenToBoolean(JToken token)
 	{
 		bool result = false;
-		if ((object)token != null)
+		if (token != null)
 		{
 			try
 			{

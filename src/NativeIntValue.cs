@@ -37,42 +37,42 @@ sealed class NativeIntValue : Record
                 }
             case 7:
                 {
-                    SetValue((IntPtr)(int)((l)(object)obj).id());
+                    SetValue((IntPtr)(int)((ByteValue)obj).GetValue());
                     break;
                 }
             case 4:
                 {
-                    SetValue((IntPtr)(int)((Int16Value)(object)obj).GetValue());
+                    SetValue((IntPtr)(int)((Int16Value)obj).GetValue());
                     break;
                 }
             case 17:
                 {
-                    SetValue((IntPtr)((fe)(object)obj).arw());
+                    SetValue((IntPtr)((Int32Value)obj).GetValue());
                     break;
                 }
             case 2:
                 {
-                    SetValue((IntPtr)(int)((ee)(object)obj).anq());
+                    SetValue((IntPtr)(int)((SByteValue)obj).GetValue());
                     break;
                 }
             case 0:
                 {
-                    SetValue((IntPtr)(int)((fg)(object)obj).asd());
+                    SetValue((IntPtr)(int)((UInt16Value)obj).GetValue());
                     break;
                 }
             case 3:
                 {
-                    SetValue((IntPtr)(long)((t)(object)obj).jo());
+                    SetValue((IntPtr)(long)((UInt32Value)obj).GetValue());
                     break;
                 }
             case 23:
                 {
-                    SetValue((IntPtr)((n)(object)obj).ij());
+                    SetValue((IntPtr)((Int64Value)obj).GetValue());
                     break;
                 }
             case 16:
                 {
-                    SetValue((IntPtr)(long)((UInt64Value)(object)obj).GetValue());
+                    SetValue((IntPtr)(long)((UInt64Value)obj).GetValue());
                     break;
                 }
             case 13:
@@ -82,23 +82,23 @@ sealed class NativeIntValue : Record
                 }
             case 21:
                 {
-                    SetValue((IntPtr)(long)((fb)(object)obj).arj());
+                    SetValue((IntPtr)(long)((SingleValue)obj).GetValue());
                     break;
                 }
             case 14:
                 {
-                    SetValue(new IntPtr(System.Convert.ToInt64((object)((bq)(object)obj).vu())));
+                    SetValue(new IntPtr(System.Convert.ToInt64(((EnumValue)obj).GetValue())));
                     break;
                 }
             case 12:
                 {
-                    SetValue((IntPtr)(long)((ea)(object)obj).anm());
+                    SetValue((IntPtr)(long)((DoubleValue)obj).GetValue());
                     break;
                 }
             case 1:
                 {
-                    dm source = (dm)(object)obj;
-                    SetValue(source.bcf());
+                    PointerValue source = (PointerValue)obj;
+                    SetValue(source.GetValue());
                     break;
                 }
             default:

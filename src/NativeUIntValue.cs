@@ -46,19 +46,19 @@ internal sealed class NativeUIntValue : Record
 			SetValue(((NativeUIntValue)source).GetValue());
 			break;
 		case 7:
-			SetValue((UIntPtr)(uint)((l)source).id());
+			SetValue((UIntPtr)(uint)((ByteValue)source).GetValue());
 			break;
 		case 17:
-			SetValue((UIntPtr)(ulong)((fe)source).arw());
+			SetValue((UIntPtr)(ulong)((Int32Value)source).GetValue());
 			break;
 		case 0:
-			SetValue((UIntPtr)(uint)((fg)source).asd());
+			SetValue((UIntPtr)(uint)((UInt16Value)source).GetValue());
 			break;
 		case 3:
-			SetValue((UIntPtr)(uint)((t)source).jo());
+			SetValue((UIntPtr)(uint)((UInt32Value)source).GetValue());
 			break;
 		case 23:
-			SetValue((UIntPtr)(ulong)((n)source).ij());
+			SetValue((UIntPtr)(ulong)((Int64Value)source).GetValue());
 			break;
 		case 16:
 			SetValue((UIntPtr)((UInt64Value)source).GetValue());
@@ -67,13 +67,13 @@ internal sealed class NativeUIntValue : Record
 			SetValue((UIntPtr)((ObjectValue)source).GetValue());
 			break;
 		case 21:
-			SetValue((UIntPtr)(ulong)((fb)source).arj());
+			SetValue((UIntPtr)(ulong)((SingleValue)source).GetValue());
 			break;
 		case 14:
-			SetValue(new UIntPtr(Convert.ToUInt64((object)((bq)source).vu())));
+			SetValue(new UIntPtr(Convert.ToUInt64(((EnumValue)source).GetValue())));
 			break;
 		case 12:
-			SetValue((UIntPtr)(ulong)((ea)source).anm());
+			SetValue((UIntPtr)(ulong)((DoubleValue)source).GetValue());
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

@@ -66,34 +66,34 @@ internal sealed class UInt64Value : Record
 		switch (source.GetKind())
 		{
 		case 6:
-			SetValue((ulong)Convert.ToByte(((de)source).akv()));
+			SetValue((ulong)Convert.ToByte(((BooleanValue)source).GetValue()));
 			break;
 		case 7:
-			SetValue((ulong)((l)source).id());
+			SetValue((ulong)((ByteValue)source).GetValue());
 			break;
 		case 4:
 			SetValue((ulong)((Int16Value)source).GetValue());
 			break;
 		case 17:
-			SetValue((ulong)((fe)source).arw());
+			SetValue((ulong)((Int32Value)source).GetValue());
 			break;
 		case 2:
-			SetValue((ulong)((ee)source).anq());
+			SetValue((ulong)((SByteValue)source).GetValue());
 			break;
 		case 0:
-			SetValue((ulong)((fg)source).asd());
+			SetValue((ulong)((UInt16Value)source).GetValue());
 			break;
 		case 3:
-			SetValue((ulong)((t)source).jo());
+			SetValue((ulong)((UInt32Value)source).GetValue());
 			break;
 		case 23:
-			SetValue((ulong)((n)source).ij());
+			SetValue((ulong)((Int64Value)source).GetValue());
 			break;
 		case 16:
 			SetValue(((UInt64Value)source).GetValue());
 			break;
 		case 14:
-			SetValue(Convert.ToUInt64((object)((bq)source).vu()));
+			SetValue(Convert.ToUInt64(((EnumValue)source).GetValue()));
 			break;
 		case 13:
 			SetValue(Convert.ToUInt64(((ObjectValue)source).GetValue()));
@@ -105,10 +105,10 @@ internal sealed class UInt64Value : Record
 			SetValue((ulong)((NativeUIntValue)source).GetValue());
 			break;
 		case 21:
-			SetValue((ulong)((fb)source).arj());
+			SetValue((ulong)((SingleValue)source).GetValue());
 			break;
 		case 12:
-			SetValue((ulong)((ea)source).anm());
+			SetValue((ulong)((DoubleValue)source).GetValue());
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

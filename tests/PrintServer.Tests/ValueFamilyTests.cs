@@ -7,9 +7,11 @@ public class ValueFamilyTests
 {
     static Record New(int kind) => kind switch
     {
-        0 => new fg(), 1 => new dm(), 2 => new ee(), 3 => new t(), 4 => new Int16Value(), 6 => new de(), 7 => new l(),
-        10 => new ArrayElement(), 12 => new ea(), 13 => new ObjectValue(), 14 => new bq(), 15 => new NativeUIntValue(),
-        16 => new UInt64Value(), 17 => new fe(), 19 => new CharValue(), 21 => new fb(), 23 => new n(), 24 => new NativeIntValue(),
+        0 => new UInt16Value(), 1 => new PointerValue(), 2 => new SByteValue(), 3 => new UInt32Value(),
+        4 => new Int16Value(), 6 => new BooleanValue(), 7 => new ByteValue(), 10 => new ArrayElement(),
+        12 => new DoubleValue(), 13 => new ObjectValue(), 14 => new EnumValue(), 15 => new NativeUIntValue(),
+        16 => new UInt64Value(), 17 => new Int32Value(), 19 => new CharValue(), 21 => new SingleValue(),
+        23 => new Int64Value(), 24 => new NativeIntValue(),
         _ => throw new ArgumentException()
     };
 
