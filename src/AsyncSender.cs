@@ -1,29 +1,29 @@
 using System.Threading.Tasks;
 
 /// <summary>
-/// Forwards calls to a single ci channel that is created together with this instance.
+/// Forwards calls to a single PrinterChannel that is created together with this instance.
 /// </summary>
 public sealed class AsyncSender
 {
-    private ci channel;
+    private PrinterChannel channel;
 
 
     public AsyncSender()
     {
-        channel = new ci();
+        channel = new PrinterChannel();
     }
 
     //-----------------------------------------
 
-    public void Send(string _sql)
+    public void Send(string printer)
     {  
-        channel.sq(_sql);
+        channel.SetPrinter(printer);
     }
 
     //-----------------------------------------
 
-    public async Task SendAsync(string _path)
+    public async Task SendAsync(string data)
     {
-        await channel.bdr(_path);
+        await channel.WriteAsync(data);
     }
 }

@@ -52,8 +52,8 @@ internal sealed class BitmapConverter
     public string EncodeRaster(MonoBitmap mono)
     {
         string text = string.Empty;
-        BitArray blackPoints = mono.bbg();
-        byte[] bytes = BitConverter.GetBytes(mono.bbh());
+        BitArray blackPoints = mono.GetDots();
+        byte[] bytes = BitConverter.GetBytes(mono.GetWidth());
         int offset = 0;
         MemoryStream memoryStream = new MemoryStream();
         BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
@@ -62,21 +62,21 @@ internal sealed class BitmapConverter
         binaryWriter.Write('\u001b');
         binaryWriter.Write('3');
         binaryWriter.Write((byte)24);
-        while (offset < mono.bjd())
+        while (offset < mono.GetHeight())
         {
             binaryWriter.Write('\u001b');
             binaryWriter.Write('*');
             binaryWriter.Write((byte)33);
             binaryWriter.Write(bytes[0]);
             binaryWriter.Write(bytes[1]);
-            for (int i = 0; i < mono.bbh(); i++)
+            for (int i = 0; i < mono.GetWidth(); i++)
             {
                 for (int j = 0; j < 3; j++)
                 {
                     byte b = 0;
                     for (int k = 0; k < 8; k++)
                     {
-                        int index = ((offset / 8 + j) * 8 + k) * mono.bbh() + i;
+                        int index = ((offset / 8 + j) * 8 + k) * mono.GetWidth() + i;
                         bool flag = false;
                         bool flag2 = index < blackPoints.Length;
                         if (flag2)
@@ -125,9 +125,9 @@ internal sealed class BitmapConverter
                     index++;
                 }
             }
-            mono.bbg(bitArray);
-            mono.bbg((int)((double)bitmap.Height * scale));
-            mono.bbh((int)((double)bitmap.Width * scale));
+            mono.SetDots(bitArray);
+            mono.SetHeight((int)((double)bitmap.Height * scale));
+            mono.SetWidth((int)((double)bitmap.Width * scale));
             result = mono;
         }
         finally
@@ -166,9 +166,9 @@ internal sealed class BitmapConverter
                     index++;
                 }
             }
-            mono.bbg(bitArray);
-            mono.bbg((int)((double)bitmap.Height * scale));
-            mono.bbh((int)((double)bitmap.Width * scale));
+            mono.SetDots(bitArray);
+            mono.SetHeight((int)((double)bitmap.Height * scale));
+            mono.SetWidth((int)((double)bitmap.Width * scale));
             result = mono;
         }
         finally

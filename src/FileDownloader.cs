@@ -58,11 +58,11 @@ sealed class FileDownloader
         string fileHash = bu.we(this.downloadDialog.wo());
         if (this.expectedHash.Equals(fileHash))
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
         }
 
@@ -75,7 +75,7 @@ sealed class FileDownloader
         }
         catch (Exception ex)
         {
-            _ = MessageBox.Show(ex.Message, PrinterConfig.ban, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _ = MessageBox.Show(ex.Message, PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 

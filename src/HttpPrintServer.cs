@@ -12,7 +12,7 @@ internal sealed class HttpPrintServer
 
     public void Start()
     {
-        PrinterConfig.bav();
+        PrinterConfig.Load();
         server = new HttpServer(req => new RequestRouter().HandleRequest(req, req.Url.AbsolutePath), "http://+:" + PrinterConfig.Port + "/");
         server.Start();
     }

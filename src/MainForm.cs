@@ -66,7 +66,7 @@ public sealed class MainForm : Form
 
         k.ib();
 
-        PrinterConfig.bav();
+        PrinterConfig.Load();
         string EXCError = ed.ano();
 
         statusLabel.Text = EXCError;
@@ -330,7 +330,7 @@ public sealed class MainForm : Form
         this.ClientSize = new System.Drawing.Size(360, 120);
         this.Controls.Add(this.statusLabel);
         this.Name = "MainForm";
-        this.Text = PrinterConfig.ban;
+        this.Text = PrinterConfig.AppName;
         this.ResumeLayout(false);
         this.PerformLayout();
     }

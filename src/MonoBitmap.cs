@@ -9,12 +9,12 @@ internal sealed class MonoBitmap
     private int height;
     private int width;
 
-    public BitArray bbg() { return this.dots; }
-    public void bbg(BitArray value) { this.dots = value; }
+    public BitArray GetDots() { return this.dots; }
+    public void SetDots(BitArray value) { this.dots = value; }
 
-    public int bjd() { return this.height; }
-    public void bbg(int value) { this.height = value; }
+    public int GetHeight() { return this.height; }
+    public void SetHeight(int value) { this.height = value; }
 
-    public int bbh() { return this.width; }
-    public void bbh(int value) { this.width = value; }
+    public int GetWidth() { return this.width; }
+    public void SetWidth(int value) { this.width = value; }
 }

@@ -6,7 +6,7 @@ internal sealed class PrintService : ServiceBase
 
     public PrintService()
     {
-        ServiceName = PrinterConfig.ban;
+        ServiceName = PrinterConfig.AppName;
     }
 
     protected override void OnStart(string[] args)

@@ -6,7 +6,7 @@ using System.IO;
 /// </summary>
 internal static class PrinterConfig
 {
-    public const string ban = "PrintServer";
+    public const string AppName = "PrintServer";
 
     public const int DefaultPort = 8080;
 
@@ -15,17 +15,17 @@ internal static class PrinterConfig
     /// <summary>
     /// The printer: on Windows a shared printer's path, elsewhere a file that takes the raw bytes.
     /// </summary>
-    public static string bau = DefaultPrinter();
+    public static string Printer = DefaultPrinter();
 
     public static bool IsActive;
 
-    public static void bav()
+    public static void Load()
     {
         RegistryStore store = new RegistryStore();
         int port;
         Port = int.TryParse(store.ReadValue("PORT"), out port) ? port : DefaultPort;
         string printer = store.ReadValue("PRINTER");
-        bau = string.IsNullOrEmpty(printer) ? DefaultPrinter() : printer;
+        Printer = string.IsNullOrEmpty(printer) ? DefaultPrinter() : printer;
         string log = store.ReadValue("LOG");
         IsActive = log == "1" || string.Equals(log, "true", StringComparison.OrdinalIgnoreCase);
     }

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 /// <summary>
-/// Readies the printer named by PrinterConfig.bau, and holds the program's database.
+/// Readies the printer named by PrinterConfig.Printer, and holds the program's database.
 /// </summary>
 internal sealed class PrinterInitializer
 {
@@ -21,7 +21,7 @@ internal sealed class PrinterInitializer
         error = string.Empty;
         try
         {
-            using (new FileStream(PrinterConfig.bau, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
+            using (new FileStream(PrinterConfig.Printer, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
             {
             }
             return true;
@@ -33,21 +33,21 @@ internal sealed class PrinterInitializer
         }
     }
 
-    public void bbb()
+    public void ReloadSettings()
     {
-        PrinterConfig.bav();
+        PrinterConfig.Load();
     }
 
     /// <summary>
     /// Sends the printer its initialise command, ESC @.
     /// </summary>
-    public void bba()
+    public void Initialize()
     {
-        ci channel = new ci();
-        channel.sq(PrinterConfig.bau);
+        PrinterChannel channel = new PrinterChannel();
+        channel.SetPrinter(PrinterConfig.Printer);
         try
         {
-            channel.bdr("\u001b@").Wait();
+            channel.WriteAsync("\u001b@").Wait();
         }
         catch (AggregateException ex)
         {

@@ -27,8 +27,8 @@ internal sealed class ReceiptPrinter
         PrinterInitializer initializer = new PrinterInitializer();
         string text;
         initializer.QueryStatus(out text);
-        initializer.bbb();
-        initializer.bba();
+        initializer.ReloadSettings();
+        initializer.Initialize();
     }
 
     public string PrintReceipt()
@@ -116,7 +116,7 @@ internal sealed class ReceiptPrinter
             this.lines.Add(text2 + StringTable.Get(655404351));
         }
         this.sender = new AsyncSender();
-        this.sender.Send(PrinterConfig.bau);
+        this.sender.Send(PrinterConfig.Printer);
         for (int i = 1; i <= this.copies; i++)
         {
             await this.PrintCopy();

@@ -21,7 +21,7 @@ public sealed class WindowsServiceInstaller : Installer
 
         // This overrides the ServiceName set in InitializeComponent, so the value from
         // PrinterConfig is the one that applies.
-        ServiceInstallerPart.ServiceName = PrinterConfig.ban;
+        ServiceInstallerPart.ServiceName = PrinterConfig.AppName;
     }
 
     /// <summary>

@@ -62,15 +62,15 @@ public sealed class ProgramTests : IDisposable
     public void PrinterConfigReadsRegistryOrDefaults()
     {
         store.WriteValue("log", "1");
-        PrinterConfig.bav();
+        PrinterConfig.Load();
         Assert.Equal(port, PrinterConfig.Port);
-        Assert.Equal(printer, PrinterConfig.bau);
+        Assert.Equal(printer, PrinterConfig.Printer);
         Assert.True(PrinterConfig.IsActive);
 
         store.DeleteKeyTree();
-        PrinterConfig.bav();
+        PrinterConfig.Load();
         Assert.Equal(PrinterConfig.DefaultPort, PrinterConfig.Port);
-        Assert.Equal(Path.Combine(Base, "printer.prn"), PrinterConfig.bau);
+        Assert.Equal(Path.Combine(Base, "printer.prn"), PrinterConfig.Printer);
         Assert.False(PrinterConfig.IsActive);
     }
 
