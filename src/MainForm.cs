@@ -9,7 +9,7 @@ public sealed class MainForm : Form
     private bool isInitialized = false;
 
 
-    private co context = null;
+    private FormContext context = null;
 
     private Thread workerThread = null;
 
@@ -64,38 +64,36 @@ public sealed class MainForm : Form
     {
         InitializeComponent();
 
-        k.ib();
+        ServerHost.Start();
 
         PrinterConfig.Load();
-        string EXCError = ed.ano();
-
-        statusLabel.Text = EXCError;
+        statusLabel.Text = ServerStatus.GetError();
     }
 
-    private void Handler01(object Param, EventArgs Param1)
+    private void Handler01(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "JbJd/L%=d'", obj);
     }
 
-    private void Handler02(object Param, EventArgs Param1)
+    private void Handler02(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "NqW/<C@^oa", obj);
     }
 
-    private void Handler03(object Param, EventArgs Param1)
+    private void Handler03(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "N:ur:]CPL]", obj);
     }
 
@@ -113,11 +111,11 @@ public sealed class MainForm : Form
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "l1XfBL[t!)", obj);
     }
 
-    private string FormatText(string Param)
+    private string FormatText(string text)
     {
         object[] obj = new object[2];
         obj[0] = this;
-        obj[1] = Param;
+        obj[1] = text;
         return (string)ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "", obj);
     }
 
@@ -135,30 +133,30 @@ public sealed class MainForm : Form
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "e+WJ,SFZ4>", obj);
     }
 
-    private void Handler04(object Param, EventArgs Param1)
+    private void Handler04(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "MY?`8RI]n;", obj);
     }
 
-    private void Handler05(object Param, EventArgs Param1)
+    private void Handler05(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "M\"^N6n+-#<", obj);
     }
 
-    private void Handler06(object Param, EventArgs Param1)
+    private void Handler06(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "M\"^N6R.Be:", obj);
     }
 
@@ -169,12 +167,12 @@ public sealed class MainForm : Form
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "htHa87.Tm;", obj);
     }
 
-    private void Handler07(object Param, EventArgs Param1)
+    private void Handler07(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "GP:_%QLaS8", obj);
     }
 
@@ -187,120 +185,120 @@ public sealed class MainForm : Form
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "I.m7*Wq,]L", obj);
     }
 
-    private void mainForm_trayToolStripMenuItem_Click(object Param, EventArgs Param1)
+    private void mainForm_trayToolStripMenuItem_Click(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "G4tV$a7Aci", obj);
     }
 
-    private void Handler08(object Param, EventArgs Param1)
+    private void Handler08(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "FnYM#B(GK]", obj);
     }
 
-    private void Handler09(object Param, EventArgs Param1)
+    private void Handler09(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "FS>D\":%IiD", obj);
     }
 
-    private void Handler10(object Param, EventArgs Param1)
+    private void Handler10(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!o()>?", obj);
     }
 
-    private void MainForm_FormClosing(object Param, FormClosingEventArgs Param1)
+    private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "HhR.)eFN/!", obj);
     }
 
-    private void Handler11(object Param, EventArgs Param1)
+    private void Handler11(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!WUfTK", obj);
     }
 
-    private void Handler12(object Param, EventArgs Param1)
+    private void Handler12(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "F8#;!,4b9n", obj);
     }
 
-    private void Handler13(object Param, EventArgs Param1)
+    private void Handler13(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "Eq]1umIKf:", obj);
     }
 
-    private void Handler14(object Param, EventArgs Param1)
+    private void Handler14(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tp[[kD", obj);
     }
 
-    private void Handler15(object Param, EventArgs Param1)
+    private void Handler15(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tYk%>R", obj);
     }
 
-    private void Handler16(object Param, EventArgs Param1)
+    private void Handler16(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "EVB(tEUrYh", obj);
     }
 
-    private void Handler17(object Param, EventArgs Param1)
+    private void Handler17(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "E;&ts1@ju)", obj);
     }
 
-    private void Handler18(object Param, EventArgs Param1)
+    private void Handler18(object sender, EventArgs e)
     {
         object[] obj = new object[3];
         obj[0] = this;
-        obj[1] = Param;
-        obj[2] = Param1;
+        obj[1] = sender;
+        obj[2] = e;
         ScriptHost.GetInstance().Invoke(ScriptHost.GetTarget(), "J+iR-E:WPg", obj);
     }
 

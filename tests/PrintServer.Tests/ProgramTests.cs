@@ -226,7 +226,7 @@ public sealed class ProgramTests : IDisposable
                 form.Show();
                 first = ((Label)label.GetValue(form)).Text;
             }
-            HttpPrintServer running = k.Server;
+            HttpPrintServer running = ServerHost.Server;
             using (MainForm form = new MainForm())
             {
                 second = ((Label)label.GetValue(form)).Text;
@@ -235,6 +235,6 @@ public sealed class ProgramTests : IDisposable
         });
         Assert.Equal(string.Empty, first);
         Assert.NotEqual(string.Empty, second);
-        Assert.Equal(ed.ano(), second);
+        Assert.Equal(ServerStatus.GetError(), second);
     }
 }

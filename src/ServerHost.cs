@@ -3,13 +3,13 @@ using System;
 /// <summary>
 /// Starts the program's print server and keeps the message of a failure to start it.
 /// </summary>
-internal static class k
+internal static class ServerHost
 {
     public static HttpPrintServer Server;
 
     public static string Error = string.Empty;
 
-    public static void ib()
+    public static void Start()
     {
         try
         {

@@ -1,10 +1,10 @@
-internal static class ed
+internal static class ServerStatus
 {
     /// <summary>
     /// The message of the print server's failure to start, "" while it runs.
     /// </summary>
-    public static string ano()
+    public static string GetError()
     {
-        return k.Error;
+        return ServerHost.Error;
     }
 }
