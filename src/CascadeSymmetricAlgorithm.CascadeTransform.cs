@@ -7,7 +7,7 @@ sealed partial class CascadeSymmetricAlgorithm
     {
         // make one ECB transform per cipher, once; each takes its KeySize/8 bytes of the key in the
         // ciphers' sorted order
-        private void ati()
+        private void CreateTransforms()
         {
             if (this.transforms != null)
                 return;
@@ -29,14 +29,14 @@ sealed partial class CascadeSymmetricAlgorithm
         }
 
         // encrypt in place through the ciphers in order
-        private void ati(byte[] buffer, int offset, int count)
+        private void Encrypt(byte[] buffer, int offset, int count)
         {
             for (int i = 0; i < this.transforms.Length; i++)
                 Run(this.transforms[i], buffer, offset, count);
         }
 
         // decrypt in place through the ciphers in reverse order
-        private void atj(byte[] buffer, int offset, int count)
+        private void Decrypt(byte[] buffer, int offset, int count)
         {
             for (int i = this.transforms.Length - 1; i >= 0; i--)
                 Run(this.transforms[i], buffer, offset, count);

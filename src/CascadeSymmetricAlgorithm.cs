@@ -144,12 +144,12 @@ sealed partial class CascadeSymmetricAlgorithm : SymmetricAlgorithm
         {
             Buffer.BlockCopy(inputBuffer, inputOffset, outputBuffer, outputOffset, inputCount);
 
-            this.ati();
+            this.CreateTransforms();
 
             if (this.encrypting)
-                this.ati(outputBuffer, outputOffset, inputCount);
+                this.Encrypt(outputBuffer, outputOffset, inputCount);
             else
-                this.atj(outputBuffer, outputOffset, inputCount);
+                this.Decrypt(outputBuffer, outputOffset, inputCount);
 
             return inputCount; // do all the data
         }

@@ -8,20 +8,20 @@ using System.Windows.Forms;
 sealed class FileDownloader
 {
     private WebClient webClient = null;
-    private bv downloadDialog = null;
+    private DownloadDialog downloadDialog = null;
     private string expectedHash = string.Empty;
 
     public FileDownloader() { }
 
 
-    public void DownloadAsync(string url, string path, string hash, bv downloadDialog)
+    public void DownloadAsync(string url, string path, string hash, DownloadDialog downloadDialog)
     {
         // Setting the current dialog (which represents the view in this context).
         this.downloadDialog = downloadDialog;
         this.expectedHash = hash;
 
         // Block parent's modal.
-        this.downloadDialog.wo(false);
+        this.downloadDialog.SetClosable(false);
 
 
         webClient = new WebClient();
@@ -38,31 +38,31 @@ sealed class FileDownloader
 
     private void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
     {
-        double bytesIn = double.Parse(e.BytesReceived.ToString());
-        double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+        double bytesIn = e.BytesReceived;
+        double totalBytes = e.TotalBytesToReceive;
         // Without a content length the total is -1 (or 0), so the percentage stays 0.
         double percentage = totalBytes > 0 ? (bytesIn / totalBytes * 100) : 0;
 
-        this.downloadDialog.wm.Value = int.Parse(Math.Truncate(percentage).ToString());
-        this.downloadDialog.wn.Text = "Завантажили: " + ((bytesIn / 1024)).ToString("0.00") + " КБ із " + ((totalBytes / 1024)).ToString("0.00") + " КБ. (" + percentage.ToString("0.00") + "%)";
+        this.downloadDialog.ProgressBar.Value = (int)percentage;
+        this.downloadDialog.ProgressLabel.Text = "Завантажили: " + (bytesIn / 1024).ToString("0.00") + " КБ із " + (totalBytes / 1024).ToString("0.00") + " КБ. (" + percentage.ToString("0.00") + "%)";
 
-        this.downloadDialog.wo(int.Parse(Math.Truncate(percentage).ToString()));
+        this.downloadDialog.SetPercentage((int)percentage);
     }
 
     private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
     {
         this.webClient.Dispose();
-        this.downloadDialog.wo(true);
+        this.downloadDialog.SetClosable(true);
         this.downloadDialog.Close();
 
-        string fileHash = bu.we(this.downloadDialog.wo());
+        string fileHash = FileHash.ComputeSha256(this.downloadDialog.GetPath());
         if (this.expectedHash.Equals(fileHash))
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.GetName() + " завантажений. Просимо завершити процеси, які використовують програму. Автоматично запуститься установник.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
         {
-            _ = MessageBox.Show("Бодай " + this.downloadDialog.wp() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _ = MessageBox.Show("Бодай " + this.downloadDialog.GetName() + "! Помилка завантаження. Перевірте роботу інтернет-з'єднання та повторіть спробу.", PrinterConfig.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
         }
 
@@ -70,7 +70,7 @@ sealed class FileDownloader
         {
             new Process()
             {
-                StartInfo = { FileName = this.downloadDialog.wo() }
+                StartInfo = { FileName = this.downloadDialog.GetPath() }
             }.Start();
         }
         catch (Exception ex)
@@ -83,7 +83,7 @@ sealed class FileDownloader
     {
         new Process()
         {
-            StartInfo = { FileName = this.downloadDialog.wo() }
+            StartInfo = { FileName = this.downloadDialog.GetPath() }
         }.Start();
     }
 }

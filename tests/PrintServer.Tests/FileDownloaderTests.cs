@@ -18,7 +18,7 @@ public class FileDownloaderTests
         try
         {
             File.WriteAllText(path, "abc");
-            Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", bu.we(path));
+            Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", FileHash.ComputeSha256(path));
         }
         finally { File.Delete(path); }
     }
@@ -62,24 +62,24 @@ public class FileDownloaderTests
         Directory.CreateDirectory(dir);
         string path = Path.Combine(dir, "update.txt");
         int boxes = 0;
-        bv dialog = null;
+        DownloadDialog dialog = null;
         try
         {
             UiThread.Run(() =>
             {
-                dialog = new bv(path, "PrintServer");
+                dialog = new DownloadDialog(path, "PrintServer");
                 DateTime deadline = DateTime.Now.AddSeconds(25);
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
-                    if (dialog.wn.Text.StartsWith("Завантажили: ")) progressShown.Set();
+                    if (dialog.ProgressLabel.Text.StartsWith("Завантажили: ")) progressShown.Set();
                     // The completion handler's MessageBoxes are the only other open forms.
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToArray())
                     {
                         boxes++;
                         box.Close();
                     }
-                    if (DateTime.Now > deadline) { dialog.wo(true); dialog.Close(); }
+                    if (DateTime.Now > deadline) { dialog.SetClosable(true); dialog.Close(); }
                 };
                 timer.Start();
                 dialog.Shown += (s, e) => new FileDownloader().DownloadAsync("http://127.0.0.1:" + port + "/update.txt", path, hash, dialog);
@@ -87,7 +87,7 @@ public class FileDownloaderTests
                 timer.Stop();
             });
             Assert.Equal(body, File.ReadAllBytes(path));
-            Assert.Equal(hash, bu.we(path));
+            Assert.Equal(hash, FileHash.ComputeSha256(path));
             Assert.False(dialog.Visible);
             // The success message, then the error of the installer's start: a downloaded file is not executable here.
             Assert.Equal(2, boxes);

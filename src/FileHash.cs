@@ -2,12 +2,12 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
-internal static class bu
+internal static class FileHash
 {
     /// <summary>
     /// The file's SHA-256 as lower-case hex.
     /// </summary>
-    public static string we(string path)
+    public static string ComputeSha256(string path)
     {
         using (SHA256 sha = SHA256.Create())
         using (FileStream stream = File.OpenRead(path))
