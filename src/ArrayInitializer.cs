@@ -4,13 +4,13 @@ using System.Runtime.CompilerServices;
 
 static class ArrayInitializer
 {
-    public static void InitializeFromHandle(Array Param, RuntimeFieldHandle Param1)
+    public static void InitializeFromHandle(Array array, RuntimeFieldHandle fieldHandle)
     {
         if (PartialTrustDetector.IsPartiallyTrusted())
         {
-            _ = FieldInfo.GetFieldFromHandle(Param1).MetadataToken;
+            _ = FieldInfo.GetFieldFromHandle(fieldHandle).MetadataToken;
         }
 
-        RuntimeHelpers.InitializeArray(Param, Param1);
+        RuntimeHelpers.InitializeArray(array, fieldHandle);
     }
 }

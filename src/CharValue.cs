@@ -9,12 +9,12 @@ sealed class CharValue : Record
     }
 
     public char GetChar() { return this.value; }
-    public void SetChar(char Param)
+    public void SetChar(char value)
     {
-        this.value = Param;
+        this.value = value;
     }
     public override System.Object GetBoxedValue() { return GetChar(); }
-    public override void SetBoxedValue(System.Object Param) { SetChar(System.Convert.ToChar(Param)); }
+    public override void SetBoxedValue(System.Object boxed) { SetChar(System.Convert.ToChar(boxed)); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());

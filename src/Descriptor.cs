@@ -1,19 +1,19 @@
-sealed class Descriptor : cg
+sealed class Descriptor : TypedNode
 {
     private byte kind;
-    private db owner;
+    private Node owner;
     private string label;
-    private db[] children;
-    private db[] targets;
-    private db target;
+    private Node[] children;
+    private Node[] targets;
+    private Node target;
 
     public Descriptor() { }
 
 
     public byte GetKind() { return this.kind; }
-    public void SetKind(byte Param)
+    public void SetKind(byte value)
     {
-        this.kind = Param;
+        this.kind = value;
     }
     public bool IsSecondFlagSet() { return (this.GetKind() & 2) != 0; }
 
@@ -22,42 +22,42 @@ sealed class Descriptor : cg
 
 
 
-    public db GetOwner() { return this.owner; }
-    public void SetOwner(db Param)
+    public Node GetOwner() { return this.owner; }
+    public void SetOwner(Node value)
     {
-        this.owner = Param;
+        this.owner = value;
     }
 
 
 
     public string GetLabel() { return this.label; }
-    public void SetLabel(string Param)
+    public void SetLabel(string value)
     {
-        this.label = Param;
+        this.label = value;
     }
 
 
-    public db[] GetChildren() { return this.children; }
-    public void SetChildren(db[] Param)
+    public Node[] GetChildren() { return this.children; }
+    public void SetChildren(Node[] value)
     {
-        this.children = Param;
+        this.children = value;
     }
 
 
 
-    public db[] GetTargets() { return this.targets; }
-    public void SetTargets(db[] Param)
+    public Node[] GetTargets() { return this.targets; }
+    public void SetTargets(Node[] value)
     {
-        this.targets = Param;
+        this.targets = value;
     }
 
 
-    public db GetTarget() { return this.target; }
-    public void SetTarget(db Param)
+    public Node GetTarget() { return this.target; }
+    public void SetTarget(Node value)
     {
-        this.target = Param;
+        this.target = value;
     }
-    public override byte __n0ce2035d78633b502edfb3b7()
+    public override byte GetNodeType()
     {
         return 4;
     }

@@ -18,33 +18,33 @@ sealed class FormatSettings: IEquatable<FormatSettings>
     private static readonly FormatSettings defaultInstance = new FormatSettings();
 
     public int GetLimit() { return this.limit; }
-    public void SetLimit(int Param)
+    public void SetLimit(int value)
     {
-        this.limit = Param;
+        this.limit = value;
     }
 
     public int GetWidth() { return this.width; }
-    public void SetWidth(int Param)
+    public void SetWidth(int value)
     {
-        this.width = Param;
+        this.width = value;
     }
 
     public int GetHeight() { return this.height; }
-    public void SetHeight(int Param)
+    public void SetHeight(int value)
     {
-        this.height = Param;
+        this.height = value;
     }
 
     public int GetDepth() { return this.depth; }
-    public void SetDepth(int Param)
+    public void SetDepth(int value)
     {
-        this.depth = Param;
+        this.depth = value;
     }
 
     public int GetScale() { return this.scale; }
-    public void SetScale(int Param)
+    public void SetScale(int value)
     {
-        this.scale = Param;
+        this.scale = value;
     }
 
     public static FormatSettings GetDefault() { return defaultInstance; }

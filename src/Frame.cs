@@ -10,7 +10,7 @@ using System.ServiceProcess;
 /// Holds frame data behind getters and setters. All fields start at zero or null until they are
 /// set.
 /// </summary>
-internal sealed class Frame : cm
+internal sealed class Frame : FrameBase
 {
     int offset;
 

@@ -10,7 +10,7 @@ using System.Threading;
 
 internal sealed class HttpServer
 {
-    private readonly HttpListener kParamListener = new HttpListener();
+    private readonly HttpListener listener = new HttpListener();
     private readonly Func<HttpListenerRequest, string> responderMethod;
 
     /// <summary>
@@ -29,10 +29,10 @@ internal sealed class HttpServer
             throw new ArgumentException(StringTable.Get(655394024));
 
         foreach (string s in prefixes)
-            kParamListener.Prefixes.Add(s);
+            listener.Prefixes.Add(s);
 
         responderMethod = method;
-        kParamListener.Start();
+        listener.Start();
     }
 
     public HttpServer(Func<HttpListenerRequest, string> method, params string[] prefixes)
@@ -48,7 +48,7 @@ internal sealed class HttpServer
             {
                 // GetContext blocks until a request arrives. Each request is then handed to its
                 // own pool thread, so a slow responder does not hold up the next accept.
-                while (kParamListener.IsListening)
+                while (listener.IsListening)
                 {
                     ThreadPool.QueueUserWorkItem((c) =>
                     {
@@ -79,7 +79,7 @@ internal sealed class HttpServer
                         {
                             r.Response.OutputStream.Close();
                         }
-                    }, kParamListener.GetContext());
+                    }, listener.GetContext());
                 }
             }
             catch { }
@@ -88,7 +88,7 @@ internal sealed class HttpServer
 
     public void Stop()
     {
-        kParamListener.Stop();
-        kParamListener.Close();
+        listener.Stop();
+        listener.Close();
     }
 }

@@ -25,18 +25,18 @@ public sealed class JsonBuilder
 
     //-----------------------------------------
 
-    public void BeginArray(string kScriptJson)
+    public void BeginArray(string key)
     {
-        currentKey = kScriptJson;
+        currentKey = key;
         currentArray = new JArray();
     }
 
     //-----------------------------------------
 
-    public void AddProperty(string kParamKey, JToken kParamValue)
+    public void AddProperty(string key, JToken value)
     {
         // Writing a key that already exists replaces its earlier value on the pending object.
-        currentItem[kParamKey] = kParamValue;
+        currentItem[key] = value;
     }
     //-----------------------------------------
 
@@ -50,21 +50,21 @@ public sealed class JsonBuilder
 
     //-----------------------------------------
 
-    public void AddItem(object kParamValue)
+    public void AddItem(object value)
     {
         // The value goes straight into the array, and any properties still pending on the current
         // object are thrown away.
-        currentArray.Add(JToken.FromObject(kParamValue));
+        currentArray.Add(JToken.FromObject(value));
         currentItem = new JObject();
     }
 
     //-----------------------------------------
 
-    public void SetProperty(object kParamValue)
+    public void SetProperty(object value)
     {
         // The key is cleared afterwards, so a second SetProperty without a new BeginArray writes
         // under the empty key.
-        root[currentKey] = JToken.FromObject(kParamValue);
+        root[currentKey] = JToken.FromObject(value);
         currentKey = string.Empty;
     }
 
@@ -88,16 +88,16 @@ public sealed class JsonBuilder
 
     //-----------------------------------------
 
-    public static int ParseArray(string kJson, string kDataScript, out JArray kParamObjects)
+    public static int ParseArray(string json, string key, out JArray array)
     {
         int rc = -1;
-        kParamObjects = null;
+        array = null;
         JArray v = null;
         try
         {
             // If the key is missing or holds a non-array, "as" gives null here rather than
             // throwing.
-            v = JObject.Parse(kJson)[kDataScript] as JArray;
+            v = JObject.Parse(json)[key] as JArray;
             rc = 0;
         }
         catch (Exception ex)
@@ -110,7 +110,7 @@ public sealed class JsonBuilder
             rc = 2;
         }
 
-        kParamObjects = v;
+        array = v;
         return rc;
     }
 
@@ -142,9 +142,9 @@ public sealed class JsonBuilder
 
     //-----------------------------------------
 
-    private static void TableToJsonArray(DataTable table, out JArray oParamDataRow)
+    private static void TableToJsonArray(DataTable table, out JArray rows)
     {
-        oParamDataRow = new JArray();
+        rows = new JArray();
 
         foreach (DataRow row in table.Rows)
         {
@@ -202,7 +202,7 @@ public sealed class JsonBuilder
             
                 }
             }
-            oParamDataRow.Add(jobj);
+            rows.Add(jobj);
         }
     }
 }

@@ -12,25 +12,25 @@ internal sealed class Logger
     /// directory. The directory and file are created on first use, and the month name follows the
     /// current culture.
     /// </summary>
-    public static void WriteLog(string path, string async)
+    public static void WriteLog(string label, string message)
     {
         string directoryName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "./logs");
-        string path2 = "log.txt";
+        string fileName = "log.txt";
         if (!Directory.Exists(directoryName))
         {
             Directory.CreateDirectory(directoryName);
         }
 
-        string text = Path.Combine(directoryName, path2);
-        string text2 = DateTime.Now.ToString("dd MMMM yyyy HH:mm:ss");
-        async = text2 + " " + path + " " + async + Environment.NewLine;
-        if (!File.Exists(text))
+        string file = Path.Combine(directoryName, fileName);
+        string timestamp = DateTime.Now.ToString("dd MMMM yyyy HH:mm:ss");
+        message = timestamp + " " + label + " " + message + Environment.NewLine;
+        if (!File.Exists(file))
         {
-            File.WriteAllText(text, async);
+            File.WriteAllText(file, message);
         }
         else
         {
-            File.AppendAllText(text, async);
+            File.AppendAllText(file, message);
         }
     }
 
@@ -38,27 +38,27 @@ internal sealed class Logger
     /// Uses the same format and file as WriteLog, but writes only while PrinterConfig.IsActive is
     /// true.
     /// </summary>
-    public static void WriteLogIfEnabled(string path, string async)
+    public static void WriteLogIfEnabled(string label, string message)
     {
         if (PrinterConfig.IsActive)
         {
             string directoryName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "./logs");
-            string path2 = "log.txt";
+            string fileName = "log.txt";
             if (!Directory.Exists(directoryName))
             {
                 Directory.CreateDirectory(directoryName);
             }
 
-            string text = Path.Combine(directoryName, path2);
-            string text2 = DateTime.Now.ToString("dd MMMM yyyy HH:mm:ss");
-            async = text2 + " " + path + " " + async + Environment.NewLine;
-            if (!File.Exists(text))
+            string file = Path.Combine(directoryName, fileName);
+            string timestamp = DateTime.Now.ToString("dd MMMM yyyy HH:mm:ss");
+            message = timestamp + " " + label + " " + message + Environment.NewLine;
+            if (!File.Exists(file))
             {
-                File.WriteAllText(text, async);
+                File.WriteAllText(file, message);
             }
             else
             {
-                File.AppendAllText(text, async);
+                File.AppendAllText(file, message);
             }
         }
     }

@@ -9,9 +9,9 @@ sealed class NativeIntValue : Record
     }
 
     public IntPtr GetValue() { return this.value; }
-    public void SetValue(IntPtr Param)
+    public void SetValue(IntPtr value)
     {
-        this.value = Param;
+        this.value = value;
     }
 
     public override Record Clone ()
@@ -23,7 +23,7 @@ sealed class NativeIntValue : Record
     }
 
     public override System.Object GetBoxedValue() { return GetValue(); }
-    public override void SetBoxedValue(System.Object Param) { SetValue((IntPtr)Param); }
+    public override void SetBoxedValue(System.Object boxed) { SetValue((IntPtr)boxed); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());

@@ -9,12 +9,12 @@ sealed class ObjectValue : Record
     }
 
     public object GetValue() { return this.value; }
-    public void SetValue(object Param)
+    public void SetValue(object value)
     {
-        this.value = Param;
+        this.value = value;
     }
     public override System.Object GetBoxedValue() { return GetValue(); }
-    public override void SetBoxedValue(System.Object Param) { SetValue(Param); }
+    public override void SetBoxedValue(System.Object boxed) { SetValue(boxed); }
     public override Record ConvertFrom (Record obj)
     {
         this.SetTag(obj.GetTag());

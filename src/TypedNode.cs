@@ -1,0 +1,4 @@
+abstract class TypedNode : Node
+{
+    public abstract byte GetNodeType();
+}

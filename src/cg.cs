@@ -1,4 +1,0 @@
-abstract class cg : db
-{
-    public abstract byte __n0ce2035d78633b502edfb3b7();
-}
