@@ -77,12 +77,12 @@ internal sealed class ArrayElement : TypedValue
     /// </summary>
     public override Record Clone()
     {
-        var sp = new ArrayElement();
-        sp.SetArray(this.array);
-        sp.SetIndex(this.index);
-        sp.SourceType(this.SourceType());
-        sp.SetTag(this.GetTag());
-        return sp;
+        var copy = new ArrayElement();
+        copy.SetArray(this.array);
+        copy.SetIndex(this.index);
+        copy.SourceType(this.SourceType());
+        copy.SetTag(this.GetTag());
+        return copy;
     }
 
     public override bool IsCompatible(TypedValue other)

@@ -19,9 +19,8 @@ internal sealed class BitmapConverter
 
     public string ConvertFile(string path)
     {
-        bool flag = !File.Exists(path);
         string result;
-        if (flag)
+        if (!File.Exists(path))
         {
             result = null;
         }
@@ -35,9 +34,8 @@ internal sealed class BitmapConverter
 
     public string ConvertImage(Image image)
     {
-        bool flag = image == null;
         string result;
-        if (flag)
+        if (image == null)
         {
             result = null;
         }
@@ -77,13 +75,12 @@ internal sealed class BitmapConverter
                     for (int k = 0; k < 8; k++)
                     {
                         int index = ((offset / 8 + j) * 8 + k) * mono.GetWidth() + i;
-                        bool flag = false;
-                        bool flag2 = index < blackPoints.Length;
-                        if (flag2)
+                        bool black = false;
+                        if (index < blackPoints.Length)
                         {
-                            flag = blackPoints[index];
+                            black = blackPoints[index];
                         }
-                        b |= (byte)((flag ? 1 : 0) << 7 - k);
+                        b |= (byte)((black ? 1 : 0) << 7 - k);
                     }
                     binaryWriter.Write(b);
                 }
@@ -109,33 +106,32 @@ internal sealed class BitmapConverter
             MonoBitmap mono = new MonoBitmap();
             int threshold = 127;
             int index = 0;
-            double scale = this.width / (double)bitmap.Width;
-            int scaledHeight = (int)((double)bitmap.Height * scale);
-            int scaledWidth = (int)((double)bitmap.Width * scale);
+            double scale = this.width / bitmap.Width;
+            int scaledHeight = (int)(bitmap.Height * scale);
+            int scaledWidth = (int)(bitmap.Width * scale);
             BitArray bitArray = new BitArray(scaledWidth * scaledHeight);
             for (int i = 0; i < scaledHeight; i++)
             {
                 for (int j = 0; j < scaledWidth; j++)
                 {
-                    int x = (int)((double)j / scale);
-                    int y = (int)((double)i / scale);
+                    int x = (int)(j / scale);
+                    int y = (int)(i / scale);
                     Color pixel = bitmap.GetPixel(x, y);
-                    int gray = (int)((double)pixel.R * 0.3 + (double)pixel.G * 0.59 + (double)pixel.B * 0.11);
+                    int gray = (int)(pixel.R * 0.3 + pixel.G * 0.59 + pixel.B * 0.11);
                     bitArray[index] = (gray < threshold);
                     index++;
                 }
             }
             mono.SetDots(bitArray);
-            mono.SetHeight((int)((double)bitmap.Height * scale));
-            mono.SetWidth((int)((double)bitmap.Width * scale));
+            mono.SetHeight(scaledHeight);
+            mono.SetWidth(scaledWidth);
             result = mono;
         }
         finally
         {
-            bool flag = bitmap != null;
-            if (flag)
+            if (bitmap != null)
             {
-                ((IDisposable)bitmap).Dispose();
+                bitmap.Dispose();
             }
         }
         return result;
@@ -150,33 +146,32 @@ internal sealed class BitmapConverter
             MonoBitmap mono = new MonoBitmap();
             int threshold = 127;
             int index = 0;
-            double scale = this.width / (double)bitmap.Width;
-            int scaledHeight = (int)((double)bitmap.Height * scale);
-            int scaledWidth = (int)((double)bitmap.Width * scale);
+            double scale = this.width / bitmap.Width;
+            int scaledHeight = (int)(bitmap.Height * scale);
+            int scaledWidth = (int)(bitmap.Width * scale);
             BitArray bitArray = new BitArray(scaledWidth * scaledHeight);
             for (int i = 0; i < scaledHeight; i++)
             {
                 for (int j = 0; j < scaledWidth; j++)
                 {
-                    int x = (int)((double)j / scale);
-                    int y = (int)((double)i / scale);
+                    int x = (int)(j / scale);
+                    int y = (int)(i / scale);
                     Color pixel = bitmap.GetPixel(x, y);
-                    int gray = (int)((double)pixel.R * 0.3 + (double)pixel.G * 0.59 + (double)pixel.B * 0.11);
+                    int gray = (int)(pixel.R * 0.3 + pixel.G * 0.59 + pixel.B * 0.11);
                     bitArray[index] = (gray < threshold);
                     index++;
                 }
             }
             mono.SetDots(bitArray);
-            mono.SetHeight((int)((double)bitmap.Height * scale));
-            mono.SetWidth((int)((double)bitmap.Width * scale));
+            mono.SetHeight(scaledHeight);
+            mono.SetWidth(scaledWidth);
             result = mono;
         }
         finally
         {
-            bool flag = bitmap != null;
-            if (flag)
+            if (bitmap != null)
             {
-                ((IDisposable)bitmap).Dispose();
+                bitmap.Dispose();
             }
         }
         return result;

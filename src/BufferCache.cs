@@ -60,33 +60,33 @@ internal sealed partial class BufferCache
 		EnsureInitialized();
 		lock (syncRoot)
 		{
-			CacheSlot obj;
-			if (slotIndex.TryGetValue(slot.Key, out obj) && obj != null)
+			CacheSlot entry;
+			if (slotIndex.TryGetValue(slot.Key, out entry) && entry != null)
 			{
-				obj.LastAccess = slot.LastAccess;
+				entry.LastAccess = slot.LastAccess;
 				return;
 			}
-			int num = 0;
+			int oldestIndex = 0;
 			DateTime oldest = slots[0].LastAccess;
 			for (int index = 1; index < config.GetSlotCount(); index++)
 			{
 				if (slots[index].LastAccess < oldest)
 				{
-					num = index;
+					oldestIndex = index;
 					oldest = slots[index].LastAccess;
 				}
 			}
-			obj = slots[num];
-			if (obj.Data == null)
+			entry = slots[oldestIndex];
+			if (entry.Data == null)
 			{
-				obj.Data = new byte[config.GetBufferSize()];
+				entry.Data = new byte[config.GetBufferSize()];
 			}
 			else
 			{
-				slotIndex[obj.Key] = null;
+				slotIndex[entry.Key] = null;
 			}
-			CopySlot(slot, obj);
-			slotIndex[obj.Key] = obj;
+			CopySlot(slot, entry);
+			slotIndex[entry.Key] = entry;
 			if (slotIndex.Count > config.GetSlotCount() * 2)
 			{
 				RemoveEmptyEntries();
@@ -96,18 +96,17 @@ internal sealed partial class BufferCache
 
 	private void RemoveEmptyEntries()
 	{
-		Dictionary<int, CacheSlot> dictionary = slotIndex;
-		List<int> list = new List<int>();
-		foreach (KeyValuePair<int, CacheSlot> item in dictionary)
+		List<int> emptyKeys = new List<int>();
+		foreach (KeyValuePair<int, CacheSlot> item in slotIndex)
 		{
 			if (item.Value == null)
 			{
-				list.Add(item.Key);
+				emptyKeys.Add(item.Key);
 			}
 		}
-		foreach (int item2 in list)
+		foreach (int key in emptyKeys)
 		{
-			dictionary.Remove(item2);
+			slotIndex.Remove(key);
 		}
 	}
 
@@ -159,16 +158,16 @@ internal sealed partial class BufferCache
 	{
 		if (blocks.Count >= pruneThreshold)
 		{
-			Dictionary<int, WeakReference> dictionary = new Dictionary<int, WeakReference>();
+			Dictionary<int, WeakReference> alive = new Dictionary<int, WeakReference>();
 			foreach (KeyValuePair<int, WeakReference> item in blocks)
 			{
 				if (item.Value.IsAlive)
 				{
-					dictionary.Add(item.Key, item.Value);
+					alive.Add(item.Key, item.Value);
 				}
 			}
-			blocks = dictionary;
-			pruneThreshold = Math.Max(dictionary.Count * 2, 10);
+			blocks = alive;
+			pruneThreshold = Math.Max(alive.Count * 2, 10);
 		}
 	}
 
@@ -219,15 +218,15 @@ internal sealed partial class BufferCache
 			{
 				return false;
 			}
-			int num = block.buffer.Length;
+			int length = block.buffer.Length;
 			read = count;
-			if (num < count)
+			if (length < count)
 			{
 				if (!block.isComplete)
 				{
 					return false;
 				}
-				read = num;
+				read = length;
 			}
 			Buffer.BlockCopy(block.buffer, 0, data, offset, read);
 			KeepAlive(block);

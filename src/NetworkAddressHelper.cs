@@ -21,8 +21,7 @@ internal sealed class NetworkAddressHelper
 			tcpClient.Close();
 			if (allNetworkInterfaces.Length != 0)
 			{
-				NetworkInterface[] array = allNetworkInterfaces;
-				foreach (NetworkInterface networkInterface in array)
+				foreach (NetworkInterface networkInterface in allNetworkInterfaces)
 				{
 					UnicastIPAddressInformationCollection unicastAddresses = networkInterface.GetIPProperties().UnicastAddresses;
 					if (unicastAddresses == null || unicastAddresses.Count <= 0)

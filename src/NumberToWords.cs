@@ -18,75 +18,75 @@ public sealed class NumberToWords
     /// </summary>
     private static string Count10(double angka)
     {
-        ArrayList arrayList = new ArrayList();
-        string text;
-        int num;
-        int num2;
-        string value = Convert.ToString(angka);
-        text = string.Empty;
+        ArrayList units = new ArrayList();
+        string words;
+        int digit;
+        int index;
+        string digits = Convert.ToString(angka);
+        words = string.Empty;
         // Index 0 is empty so a zero digit adds no word.
-        arrayList.Add(string.Empty);
-        arrayList.Add("satu");
-        arrayList.Add("dua");
-        arrayList.Add("tiga");
-        arrayList.Add("empat");
-        arrayList.Add("lima");
-        arrayList.Add("enam");
-        arrayList.Add("tujuh");
-        arrayList.Add("delapan");
-        arrayList.Add("sembilan");
-        num = 0;
-        int num3 = 1;
-        for (num2 = value.Length; num2 > 0; num3++, num2--)
+        units.Add(string.Empty);
+        units.Add("satu");
+        units.Add("dua");
+        units.Add("tiga");
+        units.Add("empat");
+        units.Add("lima");
+        units.Add("enam");
+        units.Add("tujuh");
+        units.Add("delapan");
+        units.Add("sembilan");
+        digit = 0;
+        int place = 1;
+        for (index = digits.Length; index > 0; place++, index--)
         {
-            num = Convert.ToInt32(value.Substring(num2 - 1, 1));
-            switch (num3)
+            digit = Convert.ToInt32(digits.Substring(index - 1, 1));
+            switch (place)
             {
                 case 2:
                     // When the tens digit is 1, the units digit to its right decides the word. 11
                     // and 10 have their own words. Other teens append "belas" to the units word
                     // already built, so 15 gives "lima belas".
-                    if (num == 1 && value.Substring(num2, 1).Equals("1"))
+                    if (digit == 1 && digits.Substring(index, 1).Equals("1"))
                     {
-                        text = "sebelas";
+                        words = "sebelas";
                     }
-                    else if (num == 1 && value.Substring(num2, 1).Equals("0"))
+                    else if (digit == 1 && digits.Substring(index, 1).Equals("0"))
                     {
-                        text = "sepuluh";
+                        words = "sepuluh";
                     }
-                    else if (num == 1)
+                    else if (digit == 1)
                     {
-                        text = text.Trim() + " belas";
+                        words = words.Trim() + " belas";
                     }
-                    else if (num != 0)
+                    else if (digit != 0)
                     {
-                        text = (arrayList[num]?.ToString() + " puluh " + text + " ");
+                        words = (units[digit]?.ToString() + " puluh " + words + " ");
                     }
 
                     break;
                 case 3:
                     // A hundreds digit of 1 uses the prefixed form instead of the table word.
-                    if (num == 1)
+                    if (digit == 1)
                     {
-                        text = "seratus " + text + " ";
+                        words = "seratus " + words + " ";
                     }
                     else
                     {
-                        text = (arrayList[num]?.ToString() + " ratus " + text + " ");
+                        words = (units[digit]?.ToString() + " ratus " + words + " ");
                     }
 
                     break;
                 case 1:
-                    if (num != 0)
+                    if (digit != 0)
                     {
-                        text = (arrayList[num]?.ToString() + " " + text + " ");
+                        words = (units[digit]?.ToString() + " " + words + " ");
                     }
 
                     break;
             }
         }
 
-        return text.Trim();
+        return words.Trim();
     }
 
     /// <summary>
@@ -95,86 +95,86 @@ public sealed class NumberToWords
     /// </summary>
     private static string Count100(double angka)
     {
-        string text;
-        ArrayList arrayList = new ArrayList();
-        string text2;
-        string text3;
-        int num;
-        int num2;
-        int num3;
-        int num4 = 0;
-        text = string.Empty;
-        text3 = string.Empty;
-        text2 = string.Empty;
-        int num5;
-        int num6;
-        string text4 = string.Empty;
-        num = 0;
-        num2 = 0;
-        num3 = 0;
-        arrayList.Add(string.Empty);
-        arrayList.Add("ribu");
-        arrayList.Add("juta");
-        arrayList.Add("milyar");
-        arrayList.Add("trilyun");
+        string digits;
+        ArrayList scales = new ArrayList();
+        string words;
+        string fraction;
+        int group;
+        int place;
+        int end;
+        int groupCount = 0;
+        digits = string.Empty;
+        fraction = string.Empty;
+        words = string.Empty;
+        int separator;
+        int remaining;
+        string sen = string.Empty;
+        group = 0;
+        place = 0;
+        end = 0;
+        scales.Add(string.Empty);
+        scales.Add("ribu");
+        scales.Add("juta");
+        scales.Add("milyar");
+        scales.Add("trilyun");
         // Rounds to two decimals, without group separators. The decimal separator here and in the
         // lookup below follows the current culture.
-        text = angka.ToString("#0.00");
-        num5 = text.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
-        if (num5 > 0)
+        digits = angka.ToString("#0.00");
+        separator = digits.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+        if (separator > 0)
         {
-            text3 = text.Substring(num5, text.Length - num5);
-            text3 = text3.Replace(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, string.Empty);
-            text = text.Substring(0, num5);
+            fraction = digits.Substring(separator, digits.Length - separator);
+            fraction = fraction.Replace(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, string.Empty);
+            digits = digits.Substring(0, separator);
         }
 
         // The group count is the length divided by three, rounded up, so 7 characters give 3
         // groups.
-        num4 = text.Length / 3;
-        if (text.Length % 3 == 1 || text.Length % 3 == 2)
+        groupCount = digits.Length / 3;
+        if (digits.Length % 3 == 1 || digits.Length % 3 == 2)
         {
-            num4++;
+            groupCount++;
         }
 
-        num2 = 1;
-        num3 = text.Length;
-        num6 = num4;
-        while (num6 > 0)
+        place = 1;
+        end = digits.Length;
+        remaining = groupCount;
+        while (remaining > 0)
         {
-            if (num3 - 3 <= 0)
+            if (end - 3 <= 0)
             {
-                num = Convert.ToInt32(text.Substring(0, num3));
+                group = Convert.ToInt32(digits.Substring(0, end));
             }
             else
             {
-                num = Convert.ToInt32(text.Substring(num3 - 3, 3));
+                group = Convert.ToInt32(digits.Substring(end - 3, 3));
             }
 
             // A group equal to 1 in the second position is written with the "seribu" form instead
             // of through Count10.
-            if (num2 == 2 && num == 1)
+            if (place == 2 && group == 1)
             {
-                text2 = "seribu " + text2;
+                words = "seribu " + words;
             }
-            else if (num != 0)
+            else if (group != 0)
             {
-                text2 = Count10(num) + " " + arrayList[num2 - 1]?.ToString() + " " + text2;
+                words = Count10(group) + " " + scales[place - 1]?.ToString() + " " + words;
             }
 
-            num2++;
-            num3 -= 3;
-            num6--;
+            place++;
+            end -= 3;
+            remaining--;
         }
 
         // The fractional digits are read as a whole number and spelled before "sen". No fraction,
         // or a zero fraction, adds nothing.
-        if (!text3.Trim().Equals(string.Empty) && Convert.ToInt32(text3) > 0)
+        if (!fraction.Trim().Equals(string.Empty) && Convert.ToInt32(fraction) > 0)
         {
-            text4 = " " + Count10(Convert.ToInt32(text3)) + " sen";
+            sen = " " + Count10(Convert.ToInt32(fraction)) + " sen";
         }
 
-        text2 = text2.Trim() + " rupiah " + text4;
-        return text2.Trim();
+        words = words.Trim() + " rupiah " + sen;
+        return words.Trim();
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 internal sealed class ReceiptPrinter
 {
     private AsyncSender sender;
-    private System.Collections.ArrayList lines;
+    private ArrayList lines;
     private bool printImage;
     private string request = string.Empty;
     private int copies = 1;
@@ -25,8 +25,8 @@ internal sealed class ReceiptPrinter
     private void InitializePrinter()
     {
         PrinterInitializer initializer = new PrinterInitializer();
-        string text;
-        initializer.QueryStatus(out text);
+        string error;
+        initializer.QueryStatus(out error);
         initializer.ReloadSettings();
         initializer.Initialize();
     }
@@ -44,25 +44,23 @@ internal sealed class ReceiptPrinter
             Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403433));
             return ResultFactory.GetStringResponse(-1, StringTable.Get(655403433), string.Empty);
         }
-        bool flag = this.request == null || this.request.Trim().Equals(string.Empty);
-        if (flag)
+        if (this.request == null || this.request.Trim().Equals(string.Empty))
         {
             Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403515));
             result = ResultFactory.GetStringResponse(-1, StringTable.Get(655403515), string.Empty);
         }
         else
         {
-            this.lines = new System.Collections.ArrayList();
-            JArray jarray;
-            bool flag2 = JsonBuilder.ParseArray(this.request, StringTable.Get(655403281), out jarray) != 0;
-            if (flag2)
+            this.lines = new ArrayList();
+            JArray settings;
+            if (JsonBuilder.ParseArray(this.request, StringTable.Get(655403281), out settings) != 0)
             {
                 Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655403267));
                 result = ResultFactory.GetStringResponse(-1, StringTable.Get(655403267), string.Empty);
             }
             else
             {
-                foreach (JObject jobject in ((IEnumerable)jarray))
+                foreach (JObject jobject in settings)
                 {
                     this.copies = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655403154)]);
                     this.header = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655403247)]);
@@ -71,19 +69,17 @@ internal sealed class ReceiptPrinter
                     this.imageData = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655405158)]);
                     this.imageWidth = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655409041)]);
                 }
-                JArray jarray2;
-                bool flag3 = JsonBuilder.ParseArray(this.request, StringTable.Get(655409078), out jarray2) != 0;
-                if (flag3)
+                JArray details;
+                if (JsonBuilder.ParseArray(this.request, StringTable.Get(655409078), out details) != 0)
                 {
                     Logger.WriteLog(StringTable.Get(655403509), StringTable.Get(655409062));
                     result = ResultFactory.GetStringResponse(-1, StringTable.Get(655409062), string.Empty);
                 }
                 else
                 {
-                    foreach (JToken jtoken in ((IEnumerable)jarray2))
+                    foreach (JObject detail in details)
                     {
-                        string item = JsonTokenConverter.TokenToString(((JObject)jtoken)[StringTable.Get(655409119)]);
-                        this.lines.Add(item);
+                        this.lines.Add(JsonTokenConverter.TokenToString(detail[StringTable.Get(655409119)]));
                     }
                     try
                     {
@@ -103,17 +99,13 @@ internal sealed class ReceiptPrinter
 
     private async Task PrintAll()
     {
-        bool flag = !this.header.Equals(StringTable.Get(655403798));
-        if (flag)
+        if (!this.header.Equals(StringTable.Get(655403798)))
         {
-            string text = await TextPrinter.DecodeAsync(this.header);
-            this.lines.Insert(0, text + StringTable.Get(655404351));
+            this.lines.Insert(0, await TextPrinter.DecodeAsync(this.header) + StringTable.Get(655404351));
         }
-        bool flag2 = !this.footer.Equals(StringTable.Get(655403798));
-        if (flag2)
+        if (!this.footer.Equals(StringTable.Get(655403798)))
         {
-            string text2 = await TextPrinter.DecodeAsync(this.footer);
-            this.lines.Add(text2 + StringTable.Get(655404351));
+            this.lines.Add(await TextPrinter.DecodeAsync(this.footer) + StringTable.Get(655404351));
         }
         this.sender = new AsyncSender();
         this.sender.Send(PrinterConfig.Printer);
@@ -126,29 +118,27 @@ internal sealed class ReceiptPrinter
     private async Task PrintCopy()
     {
         string data = string.Empty;
-        bool flag = this.printImage && this.imageData != string.Empty;
-        if (flag)
+        if (this.printImage && this.imageData != string.Empty)
         {
             BitmapConverter converter = new BitmapConverter();
-            converter.SetWidth((double)(this.imageWidth));
+            converter.SetWidth(this.imageWidth);
             Image image = this.DecodeImage(this.imageData);
-            string text = converter.ConvertImage(image);
+            string raster = converter.ConvertImage(image);
             image.Dispose();
-            data = data + text + StringTable.Get(655404351);
+            data = data + raster + StringTable.Get(655404351);
         }
-        foreach (object obj in this.lines)
+        foreach (string line in this.lines)
         {
-            string text2 = (string)obj;
-            data = data + text2 + StringTable.Get(655404351);
+            data = data + line + StringTable.Get(655404351);
         }
         await this.sender.SendAsync(data);
     }
 
     public Image DecodeImage(string data)
     {
-        byte[] array = Convert.FromBase64String(data);
-        MemoryStream memoryStream = new MemoryStream(array, 0, array.Length);
-        memoryStream.Write(array, 0, array.Length);
+        byte[] bytes = Convert.FromBase64String(data);
+        MemoryStream memoryStream = new MemoryStream(bytes, 0, bytes.Length);
+        memoryStream.Write(bytes, 0, bytes.Length);
         return Image.FromStream(memoryStream, true);
     }
 }

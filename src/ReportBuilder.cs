@@ -102,22 +102,22 @@ internal sealed class ReportBuilder
 
         // Each setting is written as its own update. Their messages are joined, and any non-empty
         // text makes the whole call return -1 carrying all of them.
-        message += this.doSnd("customer_pairing", this.customerPairing);
-        message += this.doSnd("branch_id", this.branchId);
-        message += this.doSnd("due_date", this.dueDate);
-        message += this.doSnd("due_date_time", this.dueDateTime);
-        message += this.doSnd("department_id", this.departmentId);
-        message += this.doSnd("sales_order_no", this.salesOrderNo);
-        message += this.doSnd("sales_order_date", this.salesOrderDate);
-        message += this.doSnd("currency", this.currency);
-        message += this.doSnd("note", this.note);
+        message += this.SaveParameter("customer_pairing", this.customerPairing);
+        message += this.SaveParameter("branch_id", this.branchId);
+        message += this.SaveParameter("due_date", this.dueDate);
+        message += this.SaveParameter("due_date_time", this.dueDateTime);
+        message += this.SaveParameter("department_id", this.departmentId);
+        message += this.SaveParameter("sales_order_no", this.salesOrderNo);
+        message += this.SaveParameter("sales_order_date", this.salesOrderDate);
+        message += this.SaveParameter("currency", this.currency);
+        message += this.SaveParameter("note", this.note);
         if (this.printZeroPrice)
         {
-            message += this.doSnd("print_zero_price", "1");
+            message += this.SaveParameter("print_zero_price", "1");
         }
         else
         {
-            message += this.doSnd("print_zero_price", "0");
+            message += this.SaveParameter("print_zero_price", "0");
         }
 
         if (message == string.Empty)
@@ -151,17 +151,17 @@ internal sealed class ReportBuilder
     }
 
     /// <summary>
-    /// Sets parameter.value to val on the row whose tag matches, and returns the save message.
+    /// Sets parameter.value to value on the row whose tag matches, and returns the save message.
     /// BuildPayload treats an empty message as success.
     /// </summary>
-    private string doSnd(string tag, string val)
+    private string SaveParameter(string tag, string value)
     {
         string result = string.Empty;
         // Cleared first so columns and conditions from the previous update do not carry into this
         // one.
         this.initializer.Database.ClearQueue();
         this.initializer.Database.BeginCommand(ConfigFile.PCType.Update, "parameter");
-        this.initializer.Database.AddQueue("value", val);
+        this.initializer.Database.AddQueue("value", value);
         this.initializer.Database.AddCondition("tag", "=", tag, string.Empty);
         this.initializer.Database.ExecQueue();
         this.initializer.Database.sqliteProcSave(out result);

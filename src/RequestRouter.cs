@@ -9,46 +9,46 @@ internal sealed class RequestRouter
 
     public string HandleRequest(HttpListenerRequest req, string path)
     {
-        string text = string.Empty;
+        string response = string.Empty;
         // The instance is discarded, but its constructor still runs the printer status query on
         // every request.
         new ReportBuilder();
         string query = req.Url.Query;
-        string text2 = string.Empty;
+        string body = string.Empty;
         using (StreamReader reader = new StreamReader(req.InputStream))
         {
-            text2 = reader.ReadToEnd();
+            body = reader.ReadToEnd();
         }
         // Receives the query string and the whole body before dispatch, for every route including
         // unknown ones.
-        PayloadEncoder.Login(query, text2);
+        PayloadEncoder.Login(query, body);
         // Routes match the last path segment exactly and case-sensitively, so anything before it
         // is ignored.
         string fileName = Path.GetFileName(path);
         if (fileName == "assyscan")
         {
-            text = "{\"error\":null,\"message\":\"test\",\"data\":\"ok\"}";
+            response = "{\"error\":null,\"message\":\"test\",\"data\":\"ok\"}";
         }
         else if (fileName == "assyscanlist")
         {
             ReceiptPrinter receiptPrinter = new ReceiptPrinter();
-            text = receiptPrinter.PrintReceipt();
+            response = receiptPrinter.PrintReceipt();
         }
         else if (fileName == "picking-request")
         {
             ReportBuilder reportBuilder = new ReportBuilder();
-            text = reportBuilder.BuildPayload();
+            response = reportBuilder.BuildPayload();
         }
         else if (fileName == "picking-request-list")
         {
             ReportBuilder reportBuilder = new ReportBuilder();
-            text = reportBuilder.ExportTable();
+            response = reportBuilder.ExportTable();
         }
         else
         {
-            text = "No handler for request '" + path + "'";
+            response = "No handler for request '" + path + "'";
         }
 
-        return text;
+        return response;
     }
 }

@@ -9,12 +9,12 @@ internal sealed class TextPrinter
 
     public static async Task<string> DecodeAsync(string text)
     {
-        string buffstr = string.Empty;
+        string decoded = string.Empty;
         await Task.Run(delegate
         {
-            buffstr = DecodePoundToInteger(text);
+            decoded = DecodePoundToInteger(text);
         });
-        return buffstr;
+        return decoded;
     }
 
     /// <summary>
@@ -28,24 +28,22 @@ internal sealed class TextPrinter
             return string.Empty;
         }
 
-        string text2;
-        string[] array = text.Split('#');
-        text2 = string.Empty;
-        int num = 0;
+        string[] pieces = text.Split('#');
+        string result = string.Empty;
+        int codePoint = 0;
         try
         {
-            string[] array2 = array;
-            foreach (string text3 in array2)
+            foreach (string piece in pieces)
             {
-                if (int.TryParse(text3, out num))
+                if (int.TryParse(piece, out codePoint))
                 {
                     // An invalid code point throws and ends decoding, returning only what was
                     // built so far.
-                    text2 += char.ConvertFromUtf32(num);
+                    result += char.ConvertFromUtf32(codePoint);
                 }
                 else
                 {
-                    text2 += text3;
+                    result += piece;
                 }
             }
         }
@@ -53,6 +51,6 @@ internal sealed class TextPrinter
         {
         }
 
-        return text2;
+        return result;
     }
 }

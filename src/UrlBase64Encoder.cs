@@ -45,22 +45,22 @@ public sealed class UrlBase64Encoder
 
     public static string FromBase64Url(string text)
     {
-        string buf = text.Replace('-', '+').Replace('_', '/');
+        string base64 = text.Replace('-', '+').Replace('_', '/');
         // Decode will require a string with length that is exactly a multiple of 4
-        int n = buf.Length % 4;
-        string buffix = string.Empty;
+        int n = base64.Length % 4;
+        string padding = string.Empty;
 
         if (n == 1)
-            buffix = StringTable.Get(655403763);
+            padding = StringTable.Get(655403763);
         else if (n == 2)
-            buffix = StringTable.Get(655403769);
+            padding = StringTable.Get(655403769);
         else if (n == 3)
-            buffix = StringTable.Get(655403718);
+            padding = StringTable.Get(655403718);
         else if (n == 0) //  no padding needed
-            buffix = string.Empty;
+            padding = string.Empty;
 
         // Throws FormatException when the text is not valid Base64 once padding is restored.
-        byte[] nibbles = Convert.FromBase64String(buf + buffix);
-        return Encoding.UTF8.GetString(nibbles);
+        byte[] bytes = Convert.FromBase64String(base64 + padding);
+        return Encoding.UTF8.GetString(bytes);
     }
 }

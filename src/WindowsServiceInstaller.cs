@@ -30,9 +30,9 @@ public sealed class WindowsServiceInstaller : Installer
     /// </summary>
     private void serviceInstaller1_AfterInstall(object sender, InstallEventArgs e)
     {
-        using (var ServiceController = new ServiceController(ServiceInstallerPart.ServiceName))
+        using (var controller = new ServiceController(ServiceInstallerPart.ServiceName))
         {
-            ServiceController.Start();
+            controller.Start();
         }
     }
 
