@@ -2,7 +2,7 @@ using System;
 using System.Numerics;
 
 /// <summary>
-/// One big integer (SignatureVerifier's Block): a sign and a big-endian magnitude.
+/// One big integer: a sign and a big-endian magnitude.
 /// </summary>
 internal sealed class DataBlock {
     public readonly BigInteger Value;

@@ -71,7 +71,7 @@ internal sealed class HttpServer
                             Logger.WriteLog(r.Request.Url.AbsolutePath, ex.Message);
                             if (response == null)
                             {
-                                r.Response.StatusCode = 500;
+                                r.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
                             }
                             return;
                         }

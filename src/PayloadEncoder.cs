@@ -9,7 +9,7 @@ internal static class PayloadEncoder
 {
     private static NameValueCollection parameters = new NameValueCollection();
 
-    public static void Login(string query, string body)
+    public static void Load(string query, string body)
     {
         NameValueCollection values = HttpUtility.ParseQueryString(query ?? string.Empty);
         values.Add(HttpUtility.ParseQueryString(body ?? string.Empty));

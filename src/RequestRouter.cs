@@ -21,7 +21,7 @@ internal sealed class RequestRouter
         }
         // Receives the query string and the whole body before dispatch, for every route including
         // unknown ones.
-        PayloadEncoder.Login(query, body);
+        PayloadEncoder.Load(query, body);
         // Routes match the last path segment exactly and case-sensitively, so anything before it
         // is ignored.
         string fileName = Path.GetFileName(path);

@@ -1,5 +1,5 @@
 /// <summary>
-/// An RSA key: the modulus and the public or private exponent (SignatureVerifier's BlockSettings, Bounds' bm).
+/// An RSA key: the modulus and the public or private exponent.
 /// </summary>
 internal sealed class TransformKey {
     public readonly bool IsPrivate;
