@@ -60,14 +60,14 @@ internal sealed class ReceiptPrinter
             }
             else
             {
-                foreach (JObject jobject in settings)
+                foreach (JObject setting in settings)
                 {
-                    this.copies = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655403154)]);
-                    this.header = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655403247)]);
-                    this.footer = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655405132)]);
-                    this.printImage = JsonTokenConverter.TokenToBoolean(jobject[StringTable.Get(655403225)]);
-                    this.imageData = JsonTokenConverter.TokenToString(jobject[StringTable.Get(655405158)]);
-                    this.imageWidth = JsonTokenConverter.TokenToInt32(jobject[StringTable.Get(655409041)]);
+                    this.copies = JsonTokenConverter.TokenToInt32(setting[StringTable.Get(655403154)]);
+                    this.header = JsonTokenConverter.TokenToString(setting[StringTable.Get(655403247)]);
+                    this.footer = JsonTokenConverter.TokenToString(setting[StringTable.Get(655405132)]);
+                    this.printImage = JsonTokenConverter.TokenToBoolean(setting[StringTable.Get(655403225)]);
+                    this.imageData = JsonTokenConverter.TokenToString(setting[StringTable.Get(655405158)]);
+                    this.imageWidth = JsonTokenConverter.TokenToInt32(setting[StringTable.Get(655409041)]);
                 }
                 JArray details;
                 if (JsonBuilder.ParseArray(this.request, StringTable.Get(655409078), out details) != 0)
