@@ -50,34 +50,34 @@ internal sealed class HttpServer
                 // own pool thread, so a slow responder does not hold up the next accept.
                 while (listener.IsListening)
                 {
-                    ThreadPool.QueueUserWorkItem((c) =>
+                    ThreadPool.QueueUserWorkItem((state) =>
                     {
-                        var r = c as HttpListenerContext;
+                        var context = state as HttpListenerContext;
                         string response = null;
                         try
                         {
-                            response = responderMethod(r.Request);
+                            response = responderMethod(context.Request);
                             byte[] buf = Encoding.UTF8.GetBytes(response);
-                            r.Response.ContentType = StringTable.Get(655407691);
-                            r.Response.AddHeader(StringTable.Get(655393840), DateTime.Now.ToString(StringTable.Get(655393829)));
-                            r.Response.AddHeader(StringTable.Get(655393837), StringTable.Get(655404546));
-                            r.Response.AddHeader(StringTable.Get(655393867), StringTable.Get(655404546));
-                            r.Response.ContentLength64 = buf.Length;
-                            r.Response.OutputStream.Write(buf, 0, buf.Length);
+                            context.Response.ContentType = StringTable.Get(655407691);
+                            context.Response.AddHeader(StringTable.Get(655393840), DateTime.Now.ToString(StringTable.Get(655393829)));
+                            context.Response.AddHeader(StringTable.Get(655393837), StringTable.Get(655404546));
+                            context.Response.AddHeader(StringTable.Get(655393867), StringTable.Get(655404546));
+                            context.Response.ContentLength64 = buf.Length;
+                            context.Response.OutputStream.Write(buf, 0, buf.Length);
                         }
                         catch (Exception ex)
                         {
                             // A responder that fails answers 500; once its answer is being sent, the status can no longer change.
-                            Logger.WriteLog(r.Request.Url.AbsolutePath, ex.Message);
+                            Logger.WriteLog(context.Request.Url.AbsolutePath, ex.Message);
                             if (response == null)
                             {
-                                r.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
+                                context.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
                             }
                             return;
                         }
                         finally
                         {
-                            r.Response.OutputStream.Close();
+                            context.Response.OutputStream.Close();
                         }
                     }, listener.GetContext());
                 }

@@ -92,12 +92,12 @@ public sealed class JsonBuilder
     {
         int rc = -1;
         array = null;
-        JArray v = null;
+        JArray found = null;
         try
         {
             // If the key is missing or holds a non-array, "as" gives null here rather than
             // throwing.
-            v = JObject.Parse(json)[key] as JArray;
+            found = JObject.Parse(json)[key] as JArray;
             rc = 0;
         }
         catch (Exception ex)
@@ -105,12 +105,12 @@ public sealed class JsonBuilder
             rc = 1;
         }
 
-        if (rc == 0 && v == null)
+        if (rc == 0 && found == null)
         {
             rc = 2;
         }
 
-        array = v;
+        array = found;
         return rc;
     }
 
@@ -126,8 +126,8 @@ public sealed class JsonBuilder
         {
             foreach (DataTable table in dataSet.Tables)
             {
-                TableToJsonArray(table, out var v);
-                tables[table.TableName] = v;
+                TableToJsonArray(table, out var rows);
+                tables[table.TableName] = rows;
             }
             rc = 0;
             toJson = tables.ToString();
