@@ -49,7 +49,6 @@ internal sealed class BitmapConverter
 
     public string EncodeRaster(MonoBitmap mono)
     {
-        string text = string.Empty;
         BitArray blackPoints = mono.GetDots();
         byte[] bytes = BitConverter.GetBytes(mono.GetWidth());
         int offset = 0;
@@ -94,7 +93,7 @@ internal sealed class BitmapConverter
         binaryWriter.Flush();
         byte[] array = memoryStream.ToArray();
         // ISO-8859-1 maps every byte to the char of the same code, so the raster bytes pass unchanged.
-        return text + Encoding.GetEncoding(28591).GetString(array);
+        return Encoding.GetEncoding(28591).GetString(array);
     }
 
     public MonoBitmap ToMonoBitmap(Image image)
